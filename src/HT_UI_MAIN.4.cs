@@ -394,7 +394,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			if(this.startButton_start.IsPush()){
 				this.background_start.transform.position = new Vector3(-300f,0f,0f);
 				this.startButton_start.transform.position = new Vector3(-300f,0,0f);
-				this.isStart = true;
+				isStart = true;
 			}
 			return;
 		}
@@ -519,7 +519,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 	}
 	
 	private void putLevelButton_level(){
-		int newIndexShow = (int)(-(this.mainUIMainShow.transform.position.y + this.getH(1060.0f) / 2 + this.getH(1060.0f))/ this.getH(1060));
+		int newIndexShow = (int)(-(this.mainUIMainShow.transform.position.y + getH(1060.0f) / 2 + getH(1060.0f))/ getH(1060));
 		if(newIndexShow < 0){
 			newIndexShow = 0;
 		}
@@ -531,10 +531,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
 				(((repeatShowCount_main + 2) / 3 + 1))* getH(1060.0f) * 3.0f + 16.0f  - 2 * getH(1060.0f)   - getH(1060.0f) / 2,repeatShow_main_1.transform.position.z);
 				
 			repeatShow_main_2.transform.position = new Vector3(repeatShow_main_2.transform.position.x,basePposition +
-			(((repeatShowCount_main + 1) / 3 + 1))* this.getH(1060.0f) * 3.0f+ 16.0f - 1 * this.getH(1060.0f)  - getH(1060.0f) / 2,repeatShow_main_2.transform.position.z);
+			(((repeatShowCount_main + 1) / 3 + 1))* getH(1060.0f) * 3.0f+ 16.0f - 1 * getH(1060.0f)  - getH(1060.0f) / 2,repeatShow_main_2.transform.position.z);
 			
 			repeatShow_main_3.transform.position = new Vector3(repeatShow_main_3.transform.position.x,basePposition +
-				(((repeatShowCount_main ) / 3 + 1))* this.getH(1060.0f) * 3.0f+ 16.0f  - getH(1060.0f) / 2,repeatShow_main_3.transform.position.z);
+				(((repeatShowCount_main ) / 3 + 1))* getH(1060.0f) * 3.0f+ 16.0f  - getH(1060.0f) / 2,repeatShow_main_3.transform.position.z);
 				
 			NumberShowContain tanc = null;
 			UIShow usc = null;
@@ -599,7 +599,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 					tanc.SetNumber(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1,false);
 					usc.otherData = tanc.nowNum;
 				}
-				if(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 >= this.canNotGoLevel){
+				if(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 >= canNotGoLevel){
 					usc.gameObject.SetActive(false);
 				}else{
 					usc.gameObject.SetActive(true);
@@ -642,7 +642,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		UIShow tempCloud;
 		for(int i = 0 ; i < this.cloudLists.Count ; i ++){
 			tempCloud = (UIShow)(this.cloudLists[i]);
-			tempCloud.transform.Translate(0,-dis / 3 * (tempCloud.transform.localScale.x/this.getW(320)),0,Space.World);
+			tempCloud.transform.Translate(0,-dis / 3 * (tempCloud.transform.localScale.x/getW(320)),0,Space.World);
 		}
 		if(this.mainUIMainShow.transform.position.y > 0){
 			this.moveSpeed = 0.0f;

@@ -1,8 +1,6 @@
 using System;
 
-using MathLib;
 
-using Triton.Tween;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

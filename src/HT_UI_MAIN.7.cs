@@ -124,8 +124,8 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 num = 0x166;
                 this.giveButton_mainUI.setType(9, 3);
             }
-            float x = this.getW(UIShow.imgUv[num, 0, 2] - UIShow.imgUv[num, 0, 0]);
-            float y = this.getH(UIShow.imgUv[num, 0, 3] - UIShow.imgUv[num, 0, 1]);
+            float x = getW(UIShow.imgUv[num, 0, 2] - UIShow.imgUv[num, 0, 0]);
+            float y = getH(UIShow.imgUv[num, 0, 3] - UIShow.imgUv[num, 0, 1]);
             this.giveButton_mainUI.transform.localScale = new Vector3(x * (this.giveButton_mainUI.transform.localScale.x / this.giveButton_mainUI.transform.lossyScale.x), y * (this.giveButton_mainUI.transform.localScale.y / this.giveButton_mainUI.transform.lossyScale.y), this.giveButton_mainUI.transform.localScale.z);
 
             int num4 = -1;
@@ -254,7 +254,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         {
             this.petName_petSure.setType(this.petNameShowKeyTo[this.choosePetType]);
             this.moneyType_petSure.setType((this.petUnlockMoney[this.choosePetType] == 0) ? 0xc0 : 280);
-            this.moneyType_petSure.transform.localScale = new Vector3(this.getW((float)((this.petUnlockMoney[this.choosePetType] == 0) ? 90 : 0x23)) * (this.moneyType_petSure.transform.localScale.x / this.moneyType_petSure.transform.lossyScale.x), this.getH((float)((this.petUnlockMoney[this.choosePetType] == 0) ? 90 : 40)) * (this.moneyType_petSure.transform.localScale.y / this.moneyType_petSure.transform.lossyScale.y), this.moneyType_petSure.transform.localScale.z);
+            this.moneyType_petSure.transform.localScale = new Vector3(getW((float)((this.petUnlockMoney[this.choosePetType] == 0) ? 90 : 0x23)) * (this.moneyType_petSure.transform.localScale.x / this.moneyType_petSure.transform.lossyScale.x), getH((float)((this.petUnlockMoney[this.choosePetType] == 0) ? 90 : 40)) * (this.moneyType_petSure.transform.localScale.y / this.moneyType_petSure.transform.lossyScale.y), this.moneyType_petSure.transform.localScale.z);
             this.uplockMoney_petSure.SetNumber(this.petUnlockMoney[this.choosePetType + 7], true);
             this.changeZ(this.background_petSure.transform, -10f);
             this.changeX(this.background_petSure.transform, 0f);
@@ -442,8 +442,8 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 this.getBack_byStar.gameObject.SetActive(true);
                 num3 = 0x129;
             }
-            float x = this.getW(UIShow.imgUv[num3, 0, 2] - UIShow.imgUv[num3, 0, 0]);
-            float y = this.getH(UIShow.imgUv[num3, 0, 3] - UIShow.imgUv[num3, 0, 1]);
+            float x = getW(UIShow.imgUv[num3, 0, 2] - UIShow.imgUv[num3, 0, 0]);
+            float y = getH(UIShow.imgUv[num3, 0, 3] - UIShow.imgUv[num3, 0, 1]);
             this.getButton_byStar.transform.localScale = new Vector3(x * (this.getButton_byStar.transform.localScale.x / this.getButton_byStar.transform.lossyScale.x), y * (this.getButton_byStar.transform.localScale.y / this.getButton_byStar.transform.lossyScale.y), this.getButton_byStar.transform.localScale.z);
             this.nowShowIndex_byStar = index / 5;
             this.setShowByStar(index / 5);
@@ -451,8 +451,8 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else
         {
             this.getButton_byStar.setType(0x128, 0);
-            float num4 = this.getW(UIShow.imgUv[0x128, 0, 2] - UIShow.imgUv[0x128, 0, 0]);
-            float num5 = this.getH(UIShow.imgUv[0x128, 0, 3] - UIShow.imgUv[0x128, 0, 1]);
+            float num4 = getW(UIShow.imgUv[0x128, 0, 2] - UIShow.imgUv[0x128, 0, 0]);
+            float num5 = getH(UIShow.imgUv[0x128, 0, 3] - UIShow.imgUv[0x128, 0, 1]);
             this.getButton_byStar.transform.localScale = new Vector3(num4 * (this.getButton_byStar.transform.localScale.x / this.getButton_byStar.transform.lossyScale.x), num5 * (this.getButton_byStar.transform.localScale.y / this.getButton_byStar.transform.lossyScale.y), this.getButton_byStar.transform.localScale.z);
             this.nowShowIndex_byStar = -1;
             this.getBack_byStar.gameObject.SetActive(true);
@@ -489,8 +489,8 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.getEffect_byGive.gameObject.SetActive(true);
             num2 = 0x73;
         }
-        float x = this.getW(UIShow.imgUv[num2, 0, 2] - UIShow.imgUv[num2, 0, 0]);
-        float y = this.getH(UIShow.imgUv[num2, 0, 3] - UIShow.imgUv[num2, 0, 1]);
+        float x = getW(UIShow.imgUv[num2, 0, 2] - UIShow.imgUv[num2, 0, 0]);
+        float y = getH(UIShow.imgUv[num2, 0, 3] - UIShow.imgUv[num2, 0, 1]);
         this.getButton_byGive.transform.localScale = new Vector3(x * (this.getButton_byGive.transform.localScale.x / this.getButton_byGive.transform.lossyScale.x), y * (this.getButton_byGive.transform.localScale.y / this.getButton_byGive.transform.lossyScale.y), this.getButton_byGive.transform.localScale.z);
 
         this.dayShow_byGive.SetNumber(anInt + 1, false);
@@ -537,8 +537,8 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
     private void nowBuyThing(int type, int number)
     {
-        this.nowBuyThingId = this.BUY_PRODUCT_ID[type];
-        this.nowBuyThingNumber = number;
+        nowBuyThingId = BUY_PRODUCT_ID[type];
+        nowBuyThingNumber = number;
         if (type == 7)
         {
             this.nowBuyStarNotEnough_nowChoose = number;
@@ -550,7 +550,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             ddd = cls.GetStatic<AndroidJavaObject>("currentActivity");
         }
-        ddd.SetStatic<string>("buyThingId", this.nowBuyThingId);
+        ddd.SetStatic<string>("buyThingId", nowBuyThingId);
         ddd.SetStatic<int>("buyThingNumber", number);
 
         if (type == 14)
@@ -586,9 +586,9 @@ public partial class HT_UI_MAIN : MonoBehaviour
         }
         bool isCLearAndGetAgain = false;
         int index = -1;
-        for (int i = 0; i < this.BUY_PRODUCT_ID.Length; i++)
+        for (int i = 0; i < BUY_PRODUCT_ID.Length; i++)
         {
-            if (this.BUY_PRODUCT_ID[i].Equals(thingId))
+            if (BUY_PRODUCT_ID[i].Equals(thingId))
             {
                 index = i;
                 break;
@@ -600,7 +600,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         }
         if (index >= 0)
         {
-            ddd.SetStatic<string>("eventId", this.SAVE_BUY_PRODUCT_ID[index]);
+            ddd.SetStatic<string>("eventId", SAVE_BUY_PRODUCT_ID[index]);
             ddd.Call("DoBuySucessUmeng");
         }
         if (index >= 0)

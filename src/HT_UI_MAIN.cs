@@ -146,8 +146,8 @@ public partial class HT_UI_MAIN : MonoBehaviour {
         save_product_SuperGift,
     };//保存的购买的产品名称
 
-    public static bool isWindows = false;//是否是winodws
-    public static int[] number_superGift = { 4, 120, 12, 24, 8, 30 };//超值礼包中各物品的数量
+    public bool isWindows = false;//是否是winodws
+    public int[] number_superGift = { 4, 120, 12, 24, 8, 30 };//超值礼包中各物品的数量
     public static bool isStart = true;
     public static int[] toolPrice_RMB = { 200, 100, 100, 300 };
     static MyAuido myButton = null;

@@ -904,4 +904,23 @@ public partial class MainBackground : MonoBehaviour{
 		}
 		return data;
 	}
+	public static float getW_720(float w){ return w * 18f / 720f; }
+	public static float getH_1280(float h){ return h * 32f / 1280f; }
+	public static float getW(float w){ return w * 18f / 720f; }
+	public static float getH(float h){ return h * 32f / 1280f; }
+	private void changeZ(Transform trans, float z){ trans.position = new Vector3(trans.position.x, trans.position.y, z); }
+	private void changeX(Transform trans, float x){ trans.position = new Vector3(x, trans.position.y, trans.position.z); }
+	public static float myAtan_2(float x, float y){ return Mathf.Atan2(y, x); }
+	public static float mySqrt(float f){ return Mathf.Sqrt(f); }
+	public void nowBuyThing(int type, int number, bool fromEndPanel){
+		HT_UI_MAIN.nowBuyThingId = HT_UI_MAIN.BUY_PRODUCT_ID[type];
+		HT_UI_MAIN.nowBuyThingNumber = number;
+		if (cls == null) {
+			cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			ddd = cls.GetStatic<AndroidJavaObject>("currentActivity");
+		}
+		ddd.SetStatic<string>("buyThingId", HT_UI_MAIN.nowBuyThingId);
+		ddd.SetStatic<int>("buyThingNumber", number);
+		ddd.Call("DoBuyThing");
+	}
 }

@@ -553,7 +553,7 @@ public partial class MainBackground : MonoBehaviour
 			heiBack_main = AddUIMainShow (0, 8, -38.5f, 18, 32, 119, 0);
 			heiUp_main = AddUIMainShow (-18, 24 - getH_1280 (285), -38.6f, 18, getH_1280 (570), 115, 0);
 			heiUp_main.SetMoveToWhere (0, 24 - getH_1280 (285), 0.7f, false);
-			lastShowWordTime_main = Time.time + 1;
+			startShowSpecialWord ();
 			heiDown_main = AddUIMainShow (18, 24 - getH_1280 (830), -38.6f, 18, getH_1280 (520), 116, 0);
 			GameObject tttt = AddTextPrefab (-8, 24 - getH_1280 (1090), -38.7f, 0.5f, 0.5f, string.Empty, 1, 1, 1);
 			tttt.transform.parent = heiBack_main.transform;

@@ -772,6 +772,7 @@ public partial class MainBackground : MonoBehaviour {
 			if(nowLevelData.sordierLists.Count>0)
 			{
 				judgeStepSoldierGo();
+				isAllDie = false;
 				mapWordShow.setType(nowLevelData.mapIndex+100);
 			}else
 			{

@@ -676,7 +676,7 @@ public partial class MainBackground : MonoBehaviour {
 	/// to i_witchInit whenever that is set. Parsing stops at the shorter of the count and the
 	/// number of fields. A non-numeric field throws, and float.Parse follows the current culture.
 	/// </summary>
-	public static void InitTheStr(string keyWord,string initValue,int[] i_witchInit,float[] f_witchInit){
+	public static void InitTheStr(string keyWord,string initValue,int[] i_witchInit,float[] f_witchInit = null){
 
 		string str = ReadPlayerPrefsStr (keyWord);
 		if (str.Length < 1) {

@@ -452,7 +452,7 @@ public partial class MainBackground : MonoBehaviour
                         chooseSoldierCount[nowChooseSoldier]--;
                         // The soldier index is split for CreateMonster. Index 8, for example,
                         // passes 8 % 6 = 2 and 8 / 6 = 1.
-                        CreateMonster(vec.x, vec.y, 0, nowChooseSoldier % 6, nowChooseSoldier / 6);
+                        CreateMonster(vec.x, vec.y, 0, nowChooseSoldier % 6, nowChooseSoldier / 6, 0, 0, 0, false);
                         freshMonsterChooseShow();
                     }
                 }
