@@ -1,7 +1,6 @@
 // Test helpers: a new install played through the player's scenes and commands.
 using System;
 using System.IO;
-using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
 
@@ -32,10 +31,22 @@ public static class Play {
 		return g;
 	}
 
+	// a player past both tutorials: the app starts in a fight of level userInfo[4], which the
+	// pause menu quits to the menu. userInfo is USER_INFO; more saves come as key, value pairs.
+	public static Game Veteran(string userInfo = "5000_10_0_500_0_0_36_0_0_0_0_0_5_0_0_1_0_0_0_0", params string[] saves) {
+		Game g = new Game(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"));
+		MainBackground.WriteJustPrefsStr("USER_INFO", userInfo);
+		MainBackground.WriteJustPrefsStr("FIGHT_PET", "0_1_2");
+		MainBackground.WriteJustPrefsStr("PET_LAST_USE", "0_1_2");
+		for (int i = 0; i + 1 < saves.Length; i += 2) MainBackground.WriteJustPrefsStr(saves[i], saves[i + 1]);
+		g.Step(5);
+		Run(g, "wait 1\ntap 360 900\nwait 1\ntap 41 41\nwait 1\ntap 276 328\nwait 2");
+		return g;
+	}
+
 	// a saved value as the game reads it back
 	public static string Pref(string key) {
-		string s = Map.AESDecrypt(PlayerPrefs.GetString(key), true);
-		return s.StartsWith("huangtu") ? s.Substring(7) : s;
+		return MainBackground.ReadJustPrefsStr(key);
 	}
 
 	public static int Field(string key, int i) {
