@@ -690,7 +690,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 				return;
 			}
 		}
-		this.pictureBack_pet.transform.Translate(-dis, 0, 0,Space.World);
+		this.pictureBack_pet.transform.Translate(dis, 0, 0,Space.World);
 	}
 	
 	private void moveBySpeed_pet(){

@@ -253,6 +253,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 					}
 					else
 					{
+						type_makeSureDiamand = 0;
 						changeWitchPanel(15);
 						changeWitchPanel(18);
 					}

@@ -1,4 +1,4 @@
-// Stand-in for the Unity player's runtime (scene registry, frame loop, lifecycle calls, Instantiate's cloning, input feed); not Unity itself. Host contract: notes/host_api.md.
+// Stand-in for the Unity player's runtime (scene registry, frame loop, lifecycle calls, Instantiate's cloning, input feed); not Unity itself. The host (player, tests) drives it through UnityEngine.Host.Engine.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
