@@ -84,7 +84,7 @@ public class Game {
 			Renderer r = go.GetComponent<Renderer>();
 			if (r != null && !r.enabled) continue;
 			Transform parent = go.transform.parent;
-			if (parent != null && (parent.GetComponent<Td>() != null || parent.GetComponent<Monster>() != null || parent.GetComponent<TrimEffectTran>() != null)) continue;
+			if (parent != null && (parent.GetComponent<Td>() != null || (parent.GetComponent<Monster>() != null && go.GetComponent<WordMoney>() == null && go.GetComponent<TrimEffectTran>() == null) || parent.GetComponent<TrimEffectTran>() != null)) continue;
 			Transform t = go.transform;
 			string what = null;
 			UIShow ui = go.GetComponent<UIShow>();
