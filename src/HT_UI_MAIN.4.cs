@@ -627,12 +627,12 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		
 		if(dis < 0){
 			if(dis + this.mainUIMainShow.transform.position.y <  this.canNotGoLevelMoveBackLowPositionY){
-				dis = this.mainUIMainShow.transform.position.y - this.canNotGoLevelMoveBackLowPositionY;
+				dis = this.canNotGoLevelMoveBackLowPositionY - this.mainUIMainShow.transform.position.y;
 				this.moveSpeed = 0.0f;
 				this.needMove = false;
 			}
 		}
-		this.moveBackgroud_main.transform.Translate(0,-dis,0,Space.World);
+		this.moveBackgroud_main.transform.Translate(0,dis,0,Space.World);
 		if(this.darkBackground_main.transform.position.x > -100.0f){
 			if(this.moveBackgroud_main.transform.position.y <= this.relativeMoveBackgroundX_main){
 				this.darkBackground_main.transform.Translate(0,dis,0,Space.World);
@@ -642,7 +642,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		UIShow tempCloud;
 		for(int i = 0 ; i < this.cloudLists.Count ; i ++){
 			tempCloud = (UIShow)(this.cloudLists[i]);
-			tempCloud.transform.Translate(0,-dis / 3 * (tempCloud.transform.localScale.x/getW(320)),0,Space.World);
+			tempCloud.transform.Translate(0,dis / 3 * (tempCloud.transform.localScale.x/getW(320)),0,Space.World);
 		}
 		if(this.mainUIMainShow.transform.position.y > 0){
 			this.moveSpeed = 0.0f;
