@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
 
@@ -8,5 +11,18 @@ public class FirstRunTest {
 		Assert.Equal("ht_ui_main", Engine.CurrentScene);
 		Assert.Equal(1, Play.Field("USER_INFO", 6));
 		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+	}
+
+	// a save not written by the game fails its check and the game quits
+	[Fact]
+	public void ATamperedSaveQuitsTheGame() {
+		Game g = new Game(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"));
+		PlayerPrefs.SetString("USER_INFO", "0_10_300");
+		try {
+			g.Step(5);
+			Assert.True(Engine.QuitRequested);
+		} finally {
+			MainBackground.needExitApp = false;
+		}
 	}
 }
