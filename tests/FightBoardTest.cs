@@ -1,7 +1,6 @@
 // Fight scene jobs F1-F8 on the levels' data: board, talk and goals, taps, refills, pets, enemies, waves.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -11,13 +10,7 @@ using Xunit;
 public class FightBoardTest {
 	// a veteran's saves with level index `level` chosen, then the app starts into its fight (not quit)
 	static Game Fight(int level, params string[] saves) {
-		Game g = new Game(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"));
-		MainBackground.WriteJustPrefsStr("USER_INFO", "5000_10_0_500_" + level + "_0_36_0_0_0_0_0_5_0_0_1_0_0_0_0");
-		MainBackground.WriteJustPrefsStr("FIGHT_PET", "0_1_2");
-		for (int i = 0; i + 1 < saves.Length; i += 2) MainBackground.WriteJustPrefsStr(saves[i], saves[i + 1]);
-		g.Step(5);
-		g.Wait(1);
-		return g;
+		return Play.Fight("5000_10_0_500_" + level + "_0_36_0_0_0_0_0_5_0_0_1_0_0_0_0", saves);
 	}
 
 	// a fight of `level` with its talk seen and its goals cover tapped away, whose board holds a group `want` takes
@@ -25,20 +18,10 @@ public class FightBoardTest {
 		while (true) {
 			Game g = Fight(level, new[] { "LEVEL_ALREADY_TALK", "1_1_1_1_1_1_1_1" }.Concat(saves).ToArray());
 			Play.Run(g, "tap 360 900\nwait 1");
-			Td[,] b = Board();
+			Td[,] b = Play.Board();
 			for (int x = 0; x < 9; x++) for (int y = 0; y < 8; y++)
 				if (b[x, y] != null && b[x, y].type < 4 && b[x, y].upFloorShowType == 0 && want((group = Group(b, x, y)).Count)) return g;
 		}
-	}
-
-	// the pieces on the board by cell, from the game's Td objects (pieces going away left out)
-	static Td[,] Board() {
-		Td[,] b = new Td[9, 8];
-		foreach (GameObject go in Engine.SceneObjects) {
-			Td td = go.GetComponent<Td>();
-			if (td != null && td.type >= 0 && !td.isBeDelete) b[td.tagetPositionX, td.tagetPositionY] = td;
-		}
-		return b;
 	}
 
 	// the cells of the one-colour group at (x, y), as the player sees it
@@ -59,7 +42,7 @@ public class FightBoardTest {
 
 	// the biggest group the player can tap (not under fog) of `colour`, or of any pet colour for -1
 	static List<int[]> Biggest(Game g, int colour) {
-		Td[,] b = Board();
+		Td[,] b = Play.Board();
 		foreach (Match m in Regex.Matches(g.Screen(), @"(\d+),(\d+) 80x80 TdShow 318"))
 			b[(int.Parse(m.Groups[1].Value) - 40) / 80, (int.Parse(m.Groups[2].Value) - 640) / 80] = null;
 		List<int[]> best = null;
@@ -103,7 +86,7 @@ public class FightBoardTest {
 	public void F1_LevelStartsFromItsData() {
 		Game g = Fight(5, "FIGHT_PET", "3_4_5");
 		string s = g.Screen();
-		Td[,] b = Board();
+		Td[,] b = Play.Board();
 		Assert.Null(b[4, 7]);
 		Assert.Equal(71, b.Cast<Td>().Count(t => t != null));
 		Assert.True(b[3, 7].type == 1 && b[3, 7].upFloorShowType == 311 && b[5, 7].type == 1 && b[5, 7].upFloorShowType == 311);
@@ -114,7 +97,7 @@ public class FightBoardTest {
 		Assert.Equal(2, Regex.Matches(s, "Monster 1[01] blood 380\n").Count);
 		Assert.Contains("250,50 40x22 Number set 17 \"21\"", s);
 		Assert.Contains("Android: DoLevel levelId=6", g.Log);
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -127,13 +110,13 @@ public class FightBoardTest {
 		Assert.DoesNotContain("Text", s);
 		Assert.Contains("360,640 720x820 UIMainShow 195", s);
 		Assert.Equal(1, Play.Field("LEVEL_ALREADY_TALK", 1));
-		Td[] before = Board().Cast<Td>().ToArray();
+		Td[] before = Play.Board().Cast<Td>().ToArray();
 		s = Play.Run(g, "tap 200 700\nwait 1\nscreen");
 		Assert.DoesNotContain("UIMainShow 195", s);
-		Assert.Equal(before, Board().Cast<Td>());
+		Assert.Equal(before, Play.Board().Cast<Td>());
 		int gem = Array.FindIndex(before, t => t != null && t.type < 4);
 		Play.Run(g, Tap(new[] { gem / 8, gem % 8 }));
-		Assert.Null(Board()[gem / 8, gem % 8]);
+		Assert.Null(Play.Board()[gem / 8, gem % 8]);
 	}
 
 	[Fact]
@@ -141,18 +124,18 @@ public class FightBoardTest {
 		foreach (int n in new[] { 5, 6, 7 }) {
 			List<int[]> grp;
 			Game g = Ready(1, k => n < 7 ? k == n : k >= 7, out grp);
-			Td[,] before = Board();
+			Td[,] before = Play.Board();
 			Td tapped = before[grp[0][0], grp[0][1]];
 			int colour = tapped.type;
 			Play.Run(g, Tap(grp[0]));
-			Td[,] after = Board();
+			Td[,] after = Play.Board();
 			for (int x = 0; x < 9; x++) for (int y = 0; y < 8; y++)
 				if (before[x, y] == null || before[x, y].type != 300) // stones beside a clear break
 					Assert.Equal(grp.Any(c => c[0] == x && c[1] == y) ? null : before[x, y], after[x, y]);
 			g.Wait(0.3f);
 			Assert.Equal(n == 7 ? 314 + colour : colour, tapped.type);
 			Assert.Equal(n == 5 ? 161 : n == 6 ? 163 : 0, tapped.deleteRowOrOther);
-			Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+			Play.NoException(g);
 		}
 	}
 
@@ -160,10 +143,10 @@ public class FightBoardTest {
 	public void F3_ClearsCrackNeighbouringCovers() {
 		List<int[]> grp;
 		Game g = Ready(2, k => k > 0, out grp);
-		Td[,] b = Board();
+		Td[,] b = Play.Board();
 		int x = Enumerable.Range(2, 5).First(i => b[i, 6].type < 4);
 		Turn(g, new[] { x, 6 });
-		Assert.Equal(0, Board()[x, 7].upFloorShowType);
+		Assert.Equal(0, Play.Board()[x, 7].upFloorShowType);
 		Assert.True(int.Parse(Regex.Match(g.Screen(), "250,50 20x22 Number set 17 \"(\\d)\"").Groups[1].Value) < 4);
 	}
 
@@ -174,11 +157,11 @@ public class FightBoardTest {
 		bool combo = false;
 		for (int turn = 0; turn < 10 && !combo; turn++) {
 			List<string> seen = Turn(g, Biggest(g, -1)[0]);
-			Assert.Equal(68, Board().Cast<Td>().Count(t => t != null && !t.needMove));
+			Assert.Equal(68, Play.Board().Cast<Td>().Count(t => t != null && !t.needMove));
 			combo = seen.Any(s => Regex.IsMatch(s, "Number set 12 \"[1-9]") && Regex.IsMatch(s, "Number set 16 \"[1-9]\\d*0\""));
 		}
 		Assert.True(combo);
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -259,9 +242,9 @@ public class FightBoardTest {
 		List<int[]> grp;
 		foreach (int level in new[] { 3, 2 }) {
 			Game g = Ready(level, k => k > 0, out grp);
-			Td[] before = Board().Cast<Td>().ToArray();
+			Td[] before = Play.Board().Cast<Td>().ToArray();
 			Play.Run(g, level == 3 ? "tap 360 640\nwait 1\ntap 40 960\nwait 1" : "tap 280 1200\nwait 1");
-			Assert.Equal(before, Board().Cast<Td>());
+			Assert.Equal(before, Play.Board().Cast<Td>());
 			Assert.Contains(" Number set 17 \"21\"", g.Screen());
 		}
 	}
@@ -274,14 +257,14 @@ public class FightBoardTest {
 			while (special == null) {
 				List<int[]> grp;
 				g = Ready(1, k => n < 7 ? k == n : k >= 7, out grp);
-				special = Board()[grp[0][0], grp[0][1]];
+				special = Play.Board()[grp[0][0], grp[0][1]];
 				Turn(g, grp[0]);
-				if (!Board().Cast<Td>().Contains(special) || special.deleteRowOrOther == 0 && special.type < 314) special = null;
+				if (!Play.Board().Cast<Td>().Contains(special) || special.deleteRowOrOther == 0 && special.type < 314) special = null;
 			}
 			int x = special.tagetPositionX, y = special.tagetPositionY, colour = special.type - 314, kind = special.deleteRowOrOther;
-			Td[,] b = Board();
+			Td[,] b = Play.Board();
 			Play.Run(g, Tap(new[] { x, y }));
-			Td[,] after = Board();
+			Td[,] after = Play.Board();
 			for (int i = 0; i < 9; i++) for (int j = 0; j < 8; j++)
 				if (b[i, j] != null && b[i, j].type < 4 && (kind == 0 ? b[i, j].type == colour : j == y && kind != 162 || i == x && kind != 161))
 					Assert.Null(after[i, j]);

@@ -1,6 +1,5 @@
 // The fight's tools, pause menu, end talk and win/lose panels, played through taps.
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine.Host;
 using Xunit;
@@ -16,20 +15,14 @@ public class FightPanelTest {
 	// saves written through the game, then the app starts in a fight of level userInfo[4]
 	// (team 0_1_2 unless saved) and the goals cover is tapped away
 	static Game Fight(string userInfo, params string[] saves) {
-		Game g = new Game(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"));
-		MainBackground.WriteJustPrefsStr("USER_INFO", userInfo);
-		MainBackground.WriteJustPrefsStr("FIGHT_PET", "0_1_2");
-		for (int i = 0; i + 1 < saves.Length; i += 2) MainBackground.WriteJustPrefsStr(saves[i], saves[i + 1]);
-		g.Step(5);
-		Play.Run(g, "wait 1\ntap 360 900\nwait 1");
+		Game g = Play.Fight(userInfo, saves);
+		Play.Run(g, "tap 360 900\nwait 1");
 		return g;
 	}
 
 	// the still, plain pet-colour pieces on the board (read from the game), as their cells
 	static Td[] Gems() {
-		return Engine.SceneObjects.Select(o => o.GetComponent<Td>())
-			.Where(t => t != null && t.type >= 0 && t.type <= 2 && t.upFloorShowType == 0 && !t.isBeDelete && !t.needMove && t.tagetPositionX >= 0)
-			.ToArray();
+		return Play.Board().Cast<Td>().Where(t => t != null && t.type <= 2 && t.upFloorShowType == 0 && !t.needMove).ToArray();
 	}
 
 	static void TapCell(Game g, int x, int y) {
@@ -88,7 +81,7 @@ public class FightPanelTest {
 		Assert.Contains(g.Log, l => l.Contains("DoBuyThing") && l.Contains("buyThingId=" + HT_UI_MAIN.BUY_PRODUCT_ID[9]));
 		Assert.True(gem.isBeDelete);
 		Assert.Equal("0_0_0_0", Play.Pref("USER_TOOL_NUMBER"));
-		NoException(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -110,7 +103,7 @@ public class FightPanelTest {
 		Play.Run(g, "tap 360 900\nwait 1\ntap 41 41\nwait 1\ntap 276 328\nwait 2");
 		Assert.Equal("ht_ui_main", Engine.CurrentScene);
 		Assert.Equal(9, Play.Field("USER_INFO", 1));
-		NoException(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -135,7 +128,7 @@ public class FightPanelTest {
 		Assert.Equal("ht_ui_main", Engine.CurrentScene);
 		Assert.Equal(4, Play.Field("USER_INFO", 4));
 		Assert.Contains("360,1012 375x148 UIShow 163 button", menu);
-		NoException(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -147,13 +140,13 @@ public class FightPanelTest {
 		for (int i = 0; i < 5 && !s.Contains("UIMainShow 25"); i++) s = Play.Run(g, "tap 360 900\nwait 3\nscreen");
 		Assert.Contains("UIMainShow 25", s);
 		Assert.Equal(11, Play.Field("LEVEL_ALREADY_TALK", 0));
-		NoException(g);
+		Play.NoException(g);
 
 		// level 2's has condition 2, shown on a loss (one pet of level 0)
 		g = Fight(Info(2), "FIGHT_PET", "0_-1_-1", "LEVEL_ALREADY_TALK", "0_0_1");
 		Assert.Contains("Oh no, the", PlayToEnd(g));
 		Assert.Contains("UIMainShow 44", Play.Run(g, "wait 1\ntap 360 900\nwait 3\nscreen"));
-		NoException(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -178,7 +171,7 @@ public class FightPanelTest {
 		Play.Run(g, "wait 4\ntap 475 1054\nwait 2");
 		Assert.Equal("ht_ui_main", Engine.CurrentScene);
 		Assert.Equal(9, Play.Field("USER_INFO", 1));
-		NoException(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -193,10 +186,6 @@ public class FightPanelTest {
 		Assert.DoesNotContain("UIMainShow 25", s);
 		Assert.Equal("", Play.Pref("USER_LEVEL_STAR"));
 		Assert.Equal(Info(5), Play.Pref("USER_INFO"));
-		NoException(g);
-	}
-
-	static void NoException(Game g) {
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.Host;
 using Xunit;
@@ -10,13 +8,13 @@ public class FirstRunTest {
 		Game g = Play.AfterFirstRun();
 		Assert.Equal("ht_ui_main", Engine.CurrentScene);
 		Assert.Equal(1, Play.Field("USER_INFO", 6));
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 
 	// a save not written by the game fails its check and the game quits
 	[Fact]
 	public void ATamperedSaveQuitsTheGame() {
-		Game g = new Game(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"));
+		Game g = Play.NewGame();
 		PlayerPrefs.SetString("USER_INFO", "0_10_300");
 		try {
 			g.Step(5);

@@ -28,7 +28,7 @@ public class MenuMapTest {
 		Assert.NotNull(At(s, Label(11)));
 		s = Play.Run(g, "drag 360 1000 360 100\nwait 3\nscreen");
 		Assert.Equal(new float[] { 374, 557 }, At(s, Label(1)));
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -37,7 +37,7 @@ public class MenuMapTest {
 		string s = Play.Run(g, "tap 262 413\nwait 1\nscreen");
 		Assert.Equal(new float[] { 360, 1012 }, At(s, "UIShow 163 button"));
 		Assert.Equal(1, Play.Field("USER_INFO", 4));
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -69,7 +69,7 @@ public class MenuMapTest {
 		Assert.Equal("0_-1_-1", Play.Pref("FIGHT_PET"));
 		Assert.Equal("0_-1_-1", Play.Pref("PET_LAST_USE"));
 		Assert.Equal("main_fight", Engine.CurrentScene);
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -129,6 +129,6 @@ public class MenuMapTest {
 		Assert.Equal(36, Play.Field("USER_INFO", 6));
 		Assert.Equal(1, Play.Field("USER_INFO", 12));
 		Assert.Null(At(end, "TrimEffect 783"));
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
+		Play.NoException(g);
 	}
 }

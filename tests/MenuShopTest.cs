@@ -5,10 +5,6 @@ using Xunit;
 public class MenuShopTest {
 	const string Pets = "tap 620 1053\nwait 1\n", Ok = "tap 447 670\nwait 1\n", DragLeft = "drag 600 1150 100 1150\nwait 2\n";
 
-	static void Clean(Game g) {
-		Assert.DoesNotContain(g.Log, l => l.Contains("Exception"));
-	}
-
 	[Fact]
 	public void PetGalleryOpensPetInfoAndClosesBack() {
 		Game g = Play.Veteran();
@@ -18,7 +14,7 @@ public class MenuShopTest {
 		Assert.DoesNotContain("UIShow 202 button", back);
 		Assert.Contains("UIShow 117 button", back);
 		Assert.DoesNotContain("UIShow 117 button", Play.Run(g, "tap 60 55\nwait 1\nscreen"));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -28,7 +24,7 @@ public class MenuShopTest {
 		Assert.Equal(1, Play.Field("PET_LEVEL", 0));
 		Assert.Equal(1, Play.Field("PET_SKILL_LEVEL", 0));
 		Assert.Equal(5000 - 50 - 100, Play.Field("USER_INFO", 0));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -43,7 +39,7 @@ public class MenuShopTest {
 		Assert.Equal(100, Play.Field("USER_INFO", 3));
 		Assert.Contains("Android: DoBuyThing levelId=1 buyThingId=5172528 buyThingNumber=1", g.Log);
 		Assert.Contains("Android: DoBuyThing levelId=1 buyThingId=5172529 buyThingNumber=1", g.Log);
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -57,7 +53,7 @@ public class MenuShopTest {
 		// HUD gold panel: 1000 at 2; HUD stamina panel: +2 at 10
 		Play.Run(g, "tap 618 65\nwait 1\ntap 172 750\nwait 1\n" + Ok + "tap 652 304\nwait 1\ntap 93 65\nwait 1\ntap 172 750\nwait 1\n" + Ok);
 		Assert.Equal("11000_22_0_389", Play.Pref("USER_INFO").Substring(0, 14));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -73,7 +69,7 @@ public class MenuShopTest {
 			Assert.Single(g.Log, "Android: DoBuyThing levelId=1 buyThingId=" + id + " buyThingNumber=1");
 		Assert.Equal(info, Play.Pref("USER_INFO"));
 		Assert.Equal("0_0_0_0", Play.Pref("USER_TOOL_NUMBER"));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -84,7 +80,7 @@ public class MenuShopTest {
 		Assert.Equal(5200, Play.Field("USER_INFO", 0));
 		Assert.Equal(1, Play.Field("USER_INFO", 9));
 		Assert.Equal(1, Play.Field("USER_TOOL_NUMBER", 0));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -98,7 +94,7 @@ public class MenuShopTest {
 		Assert.Equal("5100_11", Play.Pref("USER_INFO").Substring(0, 7));
 		Assert.Equal(1, Play.Field("USER_INFO", 10));
 		Assert.Equal(500, Play.Field("USER_INFO", 3));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -113,7 +109,7 @@ public class MenuShopTest {
 		Play.Run(g, "tap 77 1053\nwait 1\ntap 268 525\nwait 1");
 		Assert.Contains("Android: MoreGame levelId=1", g.Log);
 		Assert.Contains("Android: QuitGame levelId=1", g.Log);
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -121,7 +117,7 @@ public class MenuShopTest {
 		Game g = Play.Veteran();
 		Assert.Contains("Text \"免责声明\"", Play.Run(g, "tap 93 480\nwait 1\nscreen"));
 		Assert.DoesNotContain("免责声明", Play.Run(g, "tap 652 304\nwait 1\nscreen"));
-		Clean(g);
+		Play.NoException(g);
 	}
 
 	[Fact]
@@ -137,6 +133,6 @@ public class MenuShopTest {
 		Assert.Equal(info, Play.Pref("USER_INFO"));
 		Assert.Equal(0, Play.Field("PET_LEVEL", 0));
 		Assert.Equal("0", Play.Pref("PET_UNLOCK"));
-		Clean(g);
+		Play.NoException(g);
 	}
 }
