@@ -116,7 +116,7 @@ public class Game {
 				if (trim.type < 0 || t.childCount == 0) continue;
 				Renderer cr = t.GetChild(0).GetComponent<Renderer>();
 				if (cr != null && !cr.enabled) continue;
-				Item ti = Place(t.GetChild(0), cam, "TrimEffect " + trim.type);
+				Item ti = Place(t.GetChild(0), cam, "TrimEffect " + t.GetChild(0).GetComponent<TrimEffectShowIn>().type);
 				if (OnScreen(ti)) items.Add(ti);
 				continue;
 			}

@@ -63,11 +63,13 @@ public class MenuMapTest {
 	[Fact]
 	public void StartSpendsStaminaSavesTheTeamAndLoadsTheFight() {
 		Game g = Play.Veteran();
-		// level 1 (team: pets 0 and 2, pet 1 is locked), take pet 2 out of the team, start
-		Play.Run(g, "tap 374 547\nwait 1\ntap 566 496\nwait 1\ntap 360 1012\nwait 2");
+		// level 1 (team: pets 0 and 2, pet 1 is locked), take pets 2 and 0 out, tap pet 2 into slot 1, start
+		string s = Play.Run(g, "tap 374 547\nwait 1\ntap 566 496\nwait 1\ntap 163 849\nwait 1\ntap 358 849\nwait 1\nscreen");
+		Assert.Equal(new float[] { 163, 496 }, At(s, "TrimEffect 747"));
+		Play.Run(g, "tap 360 1012\nwait 2");
 		Assert.Equal(9, Play.Field("USER_INFO", 1));
-		Assert.Equal("0_-1_-1", Play.Pref("FIGHT_PET"));
-		Assert.Equal("0_-1_-1", Play.Pref("PET_LAST_USE"));
+		Assert.Equal("2_-1_-1", Play.Pref("FIGHT_PET"));
+		Assert.Equal("2_-1_-1", Play.Pref("PET_LAST_USE"));
 		Assert.Equal("main_fight", Engine.CurrentScene);
 		Play.NoException(g);
 	}
