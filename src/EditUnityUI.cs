@@ -356,7 +356,7 @@ public class EditUnityUI : MonoBehaviour
 				allToolChance=0;
 				for(int i=0;i<myMain.getToolChance.Length;i++){
 					allToolChance+=myMain.getToolChance[i];
-					if(witchToolChance<=allToolChance){
+					if(witchToolChance<allToolChance){
 						witchThingTo=i;
 						break;
 					}

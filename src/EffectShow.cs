@@ -360,7 +360,7 @@ public class EffectShow : MonoBehaviour
 		
 		if (lastAngle > -1000) {
 			//新角度为老角度加一点附加量，但是附加量越大越慢（小于等于这个附加量的一半）
-			angle_tmp += (angle_tmp - lastAngle) / 2f;
+			angle_tmp = lastAngle + (angle_tmp - lastAngle) / 2f;
 		}
 		transform.localRotation = Quaternion.Euler (0f, 0f, angle_tmp * 57.29578f + 270f);
 		lastAngle = angle_tmp;

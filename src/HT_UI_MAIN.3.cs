@@ -223,7 +223,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         {
             for(int i = 0;i < 4;i++) 
             {
-                userToolNumber[0] = 0;
+                userToolNumber[i] = 0;
             }
             MustCheck(sure_makeSureTool);
             SetJustCanTouchTeach(((UIShow)sure_makeSureTool).transform);
@@ -578,6 +578,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
             {
                 sameWeek = true;
             }
+        }
+        else if(nowYear - 1 == userStr[2] / 1000 && nowDayOfYear == 1 && userStr[2] % 1000 == new System.DateTime(nowYear - 1, 12, 31).DayOfYear)
+        {
+            sameWeek = true;
         }
         
         if(!isSameDay_byGive && !sameWeek)

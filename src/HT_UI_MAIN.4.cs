@@ -83,7 +83,6 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		
 	}
 	private void InitThePetData_pet(){
-		MainBackground.WriteJustPrefsStr(KEY_USER_PET,"0_1_2");
 		this.userHavePet = MainBackground.ReadJustPrefsStr(KEY_USER_PET);
 		if(this.userHavePet.Length < 1){
 			this.userHavePet = "0_1_0_1";

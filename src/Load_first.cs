@@ -27,7 +27,7 @@ public class Load_first : MonoBehaviour
         if (Time.time > this.startTime + this.cd)
         {
             this.startTime = Time.time;
-            this.nowIndex++;
+            this.nowIndex = (this.nowIndex + 1) % 12;
 
             int pX1 = 2 + (this.nowIndex % 3) * 522;
             int pX2 = pX1 + 520;

@@ -315,6 +315,10 @@ public partial class MainBackground : MonoBehaviour{
 				return false;
 			}
 			
+			if(tdBoard[xIndex,yIndex].type>=6){
+				return false;
+			}
+			
 			if(tdBoard[xIndex,yIndex].type<6){
 				TrimEffectTran trimEffectTran = CreateOneTrimEffect(tdBoard[xIndex,yIndex].transform.position.x+0.1f,tdBoard[xIndex,yIndex].transform.position.y-0.2f,670,0,null,false,
 				                                                    6f,true);
@@ -328,8 +332,7 @@ public partial class MainBackground : MonoBehaviour{
 				
 			}
 			
-			// The tool count is reduced, clamped at zero and saved for any target that passes the
-			// first two checks, whether or not its type was below 6.
+			// The tool count is reduced, clamped at zero and saved once the tile has been turned.
 			userToolNumber[0]--;
 			if(userToolNumber[0] <0){
 				userToolNumber[0] = 0;

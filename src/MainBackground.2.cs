@@ -527,7 +527,8 @@ public partial class MainBackground : MonoBehaviour
 		// This runs after both tile lists and the teach covers are filled.
 		judgeSetFog ();
 		// The Android class and current activity are fetched once and kept in cls and ddd; later
-		// calls reuse them while cls is non-null.
+		// calls reuse them while cls is non-null. A desktop has no activity to call.
+		if (!isWindows) {
 		if (cls == null) {
 			cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			ddd = cls.GetStatic<AndroidJavaObject>("currentActivity");
@@ -537,6 +538,7 @@ public partial class MainBackground : MonoBehaviour
 		// Java side already sees the new level when DoLevel runs.
 		ddd.SetStatic<int>("levelId", userStr[4]+1);
 		ddd.Call("DoLevel");
+		}
 		intTheCondition ();
 		// The start wait ends five seconds of game time after this point.
 		startGameTime=Time.time+5;

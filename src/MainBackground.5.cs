@@ -227,7 +227,7 @@ public partial class MainBackground : MonoBehaviour {
 		// so columns run -3..3. With width 8 it is center-4+0.5, so columns run -3.5..3.5. Rows
 		// step downward from tdStartPositionY.
 		tdStartPositionX = tdCenterPositionX - (tdBoardWidth/2) * tdScaleX + (tdBoardWidth%2>0?0:tdScaleX/2);
-		tdStartPositionY = tdCenterPositionY + (tdBoardHeight/2) * tdScaleX - (tdBoardHeight%2>0?0:tdScaleY/2);
+		tdStartPositionY = tdCenterPositionY + (tdBoardHeight/2) * tdScaleY - (tdBoardHeight%2>0?0:tdScaleY/2);
 		// Fresh arrays every call, so fog and missing cells from the previous level are discarded.
 		tdBoard = new Td[tdBoardWidth,tdBoardHeight];
 		doNotHaveTd = new int[tdBoardWidth,tdBoardHeight];
@@ -350,9 +350,9 @@ public partial class MainBackground : MonoBehaviour {
 						myMap.RecycleTd(tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight]);
 						tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight] = null;
 					}
-				}else{
-					// Any other key is a plain piece type. There is no null check, so every listed
-					// cell must hold a piece.
+				}else if(keyType != 400){
+					// Any other key but 400 (missing cells, done in the first pass) is a plain piece
+					// type. There is no null check, so every listed cell must hold a piece.
 					for(int j=1;j<one_level_data_260.Length;j++){
 						key_260 = int.Parse(one_level_data_260[j]);
 						tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setType(keyType); 

@@ -390,6 +390,7 @@ public partial class MainBackground : MonoBehaviour {
 				chooseSoldierBottom[i].transform.position 
 				= new Vector3(-100,-100,chooseSoldierBottom[i].transform.position.z);
 				chooseSoldierShow[i].transform.parent = null;
+				chooseSoldierBottom[i].transform.parent = null;
 			}
 		}
 	}
@@ -787,7 +788,8 @@ public partial class MainBackground : MonoBehaviour {
 			
 			// Slot 0 holds the first record. Each later record either opens a new slot, when its
 			// field 4 or field 1 differs from the current group, or extends the current slot by
-			// adding 1 to field 3. The current group starts as field 4 = -1 and field 1 = 0.
+			// adding 1 to field 3. The current group starts as field 4 = -1 and field 1 = 0. A group
+			// past slot 7 ends the read.
 			bool isChange = false;
 			
 			int wz = 0;
@@ -814,6 +816,9 @@ public partial class MainBackground : MonoBehaviour {
 					isChange = true;
 				}
 				if (isChange) {
+					if (wz == 7) {
+						break;
+					}
 					isChange = false;	
 					now = linshi5;	
 					nowUvy = linshi2;

@@ -603,9 +603,9 @@ public partial class MainBackground : MonoBehaviour
     public bool DoSkills(int skillType)
     {
         // A skill costs 100 from chooseSoldierCount, the same counter that placements decrement.
-        // It returns true only when the count covers the cost and monsterLists has an entry at
-        // skillType.
-        if (chooseSoldierCount[skillType] >= 100)
+        // It returns true, and the cost is paid, only when the count covers the cost and
+        // monsterLists has an entry at skillType.
+        if (chooseSoldierCount[skillType] >= 100 && monsterLists[skillType] != null)
         {
             chooseSoldierCount[skillType] -= 100;
             freshMonsterChooseShow();

@@ -137,8 +137,8 @@ public class TdTrimShow : MonoBehaviour {
 	}
 	
 	public void justChangeRelScale (float scaleY) {	
-		transform.localScale = new Vector3((MainBackground.imgTrimUv[type, POS_WIDTH] * yScale / MainBackground.imgTrimUv[type, POS_HEIGHT]), 
-			yScale, 
+		transform.localScale = new Vector3((MainBackground.imgTrimUv[type, POS_WIDTH] * scaleY / MainBackground.imgTrimUv[type, POS_HEIGHT]), 
+			scaleY, 
 			1);
 	}
 	
@@ -220,6 +220,7 @@ public class TdTrimShow : MonoBehaviour {
 	public void justChangeTypeOnce (int type, int backType) {
 		isUserTempType = true;
 		this.type = type;
+		this.tempType = type;
 		this.backType = backType;
 		this.imgNowIndex = this.type;
 		setUVPosition ();

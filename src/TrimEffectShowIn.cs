@@ -45,6 +45,7 @@ public class TrimEffectShowIn : MonoBehaviour {
 	bool isUserTempType;//用户是否临时指定一个Type
 	int tempType;//临时指定的图片
 	int backType;//用户指定前的图片
+	int lastShowIndex;//the frame drawn last
 	void Awake(){
 		nowMf = GetComponent<MeshFilter> ();
 		nowMf.mesh.MarkDynamic ();
@@ -199,8 +200,8 @@ public class TrimEffectShowIn : MonoBehaviour {
 			imgNowIndex = imgStartIndex;
 		}
 		if (isNotChangeUvIndex) {
-			changeToType--;
-			imgNowIndex--;
+			changeToType = lastShowIndex;
+			imgNowIndex = lastShowIndex;
 		}
 		
 		float x0 = 0;
@@ -233,6 +234,7 @@ public class TrimEffectShowIn : MonoBehaviour {
 		nowMf.mesh = nowMe;
 		transform.localScale = new Vector3 (MainBackground.imgTrimUv[imgNowIndex,TrimEffectShowIn.POS_WIDTH]*yScale/MainBackground.imgTrimUv[imgStartIndex,TrimEffectShowIn.POS_HEIGHT],MainBackground.imgTrimUv[imgNowIndex,TrimEffectShowIn.POS_HEIGHT]*yScale/MainBackground.imgTrimUv[imgStartIndex,TrimEffectShowIn.POS_HEIGHT], 1);
 		transform.localPosition = new Vector3 (-(isFaceLeft ? 1 : -1 ) *(MainBackground.imgTrimUv [imgNowIndex, TrimEffectShowIn.POS_OFFSET_X] - (MainBackground.imgTrimUv [imgNowIndex, TrimEffectShowIn.POS_ORA_WIDTH] - MainBackground.imgTrimUv [imgNowIndex, TrimEffectShowIn.POS_WIDTH]) / 2) * yScale / MainBackground.imgTrimUv [imgStartIndex, TrimEffectShowIn.POS_HEIGHT], centerOffsetY - (MainBackground.imgTrimUv [imgNowIndex, TrimEffectShowIn.POS_OFFSET_Y] - (MainBackground.imgTrimUv [imgNowIndex, TrimEffectShowIn.POS_ORA_HEIGHT] - MainBackground.imgTrimUv [imgNowIndex, TrimEffectShowIn.POS_HEIGHT]) / 2) * yScale / MainBackground.imgTrimUv [imgStartIndex, TrimEffectShowIn.POS_HEIGHT], transform.localPosition.z);
+		lastShowIndex = changeToType;
 		pos_nextType = MainBackground.imgTrimUv [changeToType, TrimEffectShowIn.POS_NEXT_IMG];
 		if (pos_nextType == 0) {
 			imgNowIndex ++;

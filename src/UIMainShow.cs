@@ -191,7 +191,7 @@ public class UIMainShow : MonoBehaviour {
 		//全屏冰冻
 		intTheArray(31,0,"1163_727_1353_798_2");
 		//退出记分背景
-		intTheArray(31,0,"1429_673_1619_744_2");
+		intTheArray(32,0,"1429_673_1619_744_2");
 
 		//开关
 		intTheArray(33,0,"168_1998_292_2039_2");
@@ -643,7 +643,7 @@ public class UIMainShow : MonoBehaviour {
 	public bool judgeSucessZoom(){
 		if(Time.time >= zoomToZeroEndTime){
 			
-			isZoomToZero = false;
+			isJudgeSuccesZoom = false;
 			this.transform.localScale =  new Vector3(endScale_zoom_X,endScale_zoom_Y,this.transform.localScale.z);;
 			
 			return true;

@@ -986,11 +986,6 @@ public class UIShow : MonoBehaviour
 		vertices2.Set(((uvPositionZ - (uvPositionZ - uvPositionX) * (isBack ? 1 - xScaleFloat : 0)) / 2048f), ((2048 - uvPositionW) / 2048f)); 	
 		vertices3.Set(((uvPositionZ - (uvPositionZ - uvPositionX) * (isBack ? 1 - xScaleFloat : 0)) / 2048f), ((2048 - uvPositionY) / 2048f)); 
 
-		vertices0.Set((uvPositionX) / 2048f, ((2048 - uvPositionW) / 2048f)); 	
-		vertices1.Set(((uvPositionX) / 2048f), ((2048 - uvPositionY) / 2048f)); 	
-		vertices2.Set(((uvPositionZ) / 2048f), ((2048 - uvPositionW) / 2048f)); 	
-		vertices3.Set(((uvPositionZ) / 2048f), ((2048 - uvPositionY) / 2048f)); 
-
         Vector2[] us = ms.uv;
 		us [6] = isFaceLeft ? vertices1 : vertices3;
         us [7] = isFaceLeft ? vertices3 : vertices1;

@@ -43,9 +43,18 @@ public class FightPanelTest {
 
 	[Fact]
 	public void ToolsActAndSaveTheirCountsAndNoneLeftCallsBilling() {
-		Game g = Fight(Info(0), "USER_TOOL_NUMBER", "1_1_1_1");
+		Game g = Fight(Info(0), "USER_TOOL_NUMBER", "2_1_1_1");
 		Td gem = Gems()[0];
 		Play.Run(g, "tap 311 496\nwait 0.5");
+		TapCell(g, gem.tagetPositionX, gem.tagetPositionY);
+		g.Wait(2);
+		Assert.InRange(gem.type, 314, 317);
+		Assert.Equal("1_1_1_1", Play.Pref("USER_TOOL_NUMBER"));
+		// the bomb it made can't be turned again: that costs nothing and the tool stays chosen
+		Play.Run(g, "tap 311 496\nwait 0.5");
+		TapCell(g, gem.tagetPositionX, gem.tagetPositionY);
+		Assert.Equal("1_1_1_1", Play.Pref("USER_TOOL_NUMBER"));
+		gem = Gems()[0];
 		TapCell(g, gem.tagetPositionX, gem.tagetPositionY);
 		g.Wait(2);
 		Assert.InRange(gem.type, 314, 317);

@@ -90,6 +90,10 @@ public class MenuMapTest {
 		double last = Math.Floor((DateTime.Now - new DateTime(1900, 1, 1)).TotalSeconds) - 3660;
 		Game g = Play.Veteran("5000_3_0_500_0_0_36_0_0_0_0_0_5_0_0_1_0_0_0_0", "LAST_GET_POWER", last.ToString());
 		Assert.Equal(116, At(g.Screen(), "Number set 18 \"6\"")[1]);
+		// the bar shows the left 6/10 of its picture
+		UIShow bar = Engine.SceneObjects.Select(o => o.GetComponent<UIShow>()).First(u => u != null && u.type == 156);
+		UnityEngine.Vector2[] uv = bar.GetComponent<UnityEngine.MeshFilter>().mesh.uv;
+		Assert.Equal(0.6f * (UIShow.imgUv[156, 0, 2] - UIShow.imgUv[156, 0, 0]) / 2048f, Math.Abs(uv[6].x - uv[7].x), 4);
 		Assert.Equal(6, Play.Field("USER_INFO", 1));
 		Assert.Equal(last + 3600, double.Parse(Play.Pref("LAST_GET_POWER")));
 	}

@@ -7,7 +7,8 @@ public class MenuShopTest {
 
 	[Fact]
 	public void PetGalleryOpensPetInfoAndClosesBack() {
-		Game g = Play.Veteran();
+		Game g = Play.Veteran("5000_10_0_500_0_0_36_0_0_0_0_0_5_0_0_1_0_0_0_0", "USER_PET", "0_1_3");
+		Assert.Equal("0_1_3", Play.Pref("USER_PET"));
 		Assert.Contains("60,55 155x140 UIShow 117 button", Play.Run(g, Pets + "screen"));
 		Assert.Contains("565,331 100x97 UIShow 202 button", Play.Run(g, "tap 417 447\nwait 1\nscreen"));
 		string back = Play.Run(g, "tap 636 235\nwait 1\nscreen");
