@@ -315,10 +315,6 @@ public partial class MainBackground : MonoBehaviour{
 				return false;
 			}
 			
-			if(tdBoard[xIndex,yIndex].type>=6){
-				return false;
-			}
-			
 			if(tdBoard[xIndex,yIndex].type<6){
 				TrimEffectTran trimEffectTran = CreateOneTrimEffect(tdBoard[xIndex,yIndex].transform.position.x+0.1f,tdBoard[xIndex,yIndex].transform.position.y-0.2f,670,0,null,false,
 				                                                    6f,true);
@@ -330,6 +326,8 @@ public partial class MainBackground : MonoBehaviour{
 				nowUserTool = 0;
 				updateToolBombShow();
 				
+			}else{
+				return false;
 			}
 			
 			// The tool count is reduced, clamped at zero and saved once the tile has been turned.
