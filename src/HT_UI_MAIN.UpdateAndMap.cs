@@ -10,7 +10,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
 		this.costNumber_makeSure.SetNumber(secondData,false);
 		this.makeSureSecondData = secondData;
-		bool ch50 = false;
+		bool firstDataInHundredths = false;
 		if(this.makeSureType == 0){
 			this.getLog_makeSure.setType(161);
 			this.priceBottom_makeSure.gameObject.SetActive(true);
@@ -49,29 +49,29 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			this.getLog_makeSure.setType(280);
 			this.priceBottom_makeSure.gameObject.SetActive(false);
 			this.costNumber_makeSure.setActive(false);
-			ch50 = true;
+			firstDataInHundredths = true;
 		}else if( this.makeSureType == 8){
 			this.getLog_makeSure.setType(280);
 			this.priceBottom_makeSure.gameObject.SetActive(false);
 			this.costNumber_makeSure.setActive(false);
-			ch50 = true;
+			firstDataInHundredths = true;
 		}else if( this.makeSureType == 9){
 			this.getLog_makeSure.setType(280);
 			this.priceBottom_makeSure.gameObject.SetActive(false);
 			this.costNumber_makeSure.setActive(false);
-			ch50 = true;
+			firstDataInHundredths = true;
 		}else if( this.makeSureType == 10){
 			this.getLog_makeSure.setType(280);
 			this.priceBottom_makeSure.gameObject.SetActive(false);
 			this.costNumber_makeSure.setActive(false);
-			ch50 = true;
+			firstDataInHundredths = true;
 		}
 		
 		getLog_makeSure.transform.localScale = new Vector3( getW( (getLog_makeSure.type == 280)?35:90) * getLog_makeSure.transform.localScale.x / getLog_makeSure.transform.lossyScale.x ,getH((getLog_makeSure.type == 280)?35:90) * getLog_makeSure.transform.localScale.y / getLog_makeSure.transform.lossyScale.y , getLog_makeSure.transform.localScale.z);
 		
 		this.changeWitchPanel(14);
 		this.havedot50_makeSure.gameObject.SetActive(false);
-		if(!ch50){
+		if(!firstDataInHundredths){
 			this.getNumber_makeSure.SetNumber(firstData,true);
 		}else{
 			this.getNumber_makeSure.SetNumber(firstData / 100,true);
