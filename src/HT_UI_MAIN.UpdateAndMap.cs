@@ -535,14 +535,14 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			repeatShow_main_3.transform.position = new Vector3(repeatShow_main_3.transform.position.x,basePposition +
 				(((repeatShowCount_main ) / 3 + 1))* getH(1060.0f) * 3.0f+ 16.0f  - getH(1060.0f) / 2,repeatShow_main_3.transform.position.z);
 				
-			NumberShowContain tanc = null;
-			UIShow usc = null;
+			NumberShowContain levelNumber = null;
+			UIShow levelButton = null;
 			
 			
 			for(int i = 3 ; i < WITCHPANEL_CLEAR_MAKESURE_LEVEL ; i++){
-				tanc = (NumberShowContain)(this.levelNumberShowLists[i]);
-				usc = (UIShow)(this.levelShowLists[i]);
-				if(tanc.nowNum != ( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1){
+				levelNumber = (NumberShowContain)(this.levelNumberShowLists[i]);
+				levelButton = (UIShow)(this.levelShowLists[i]);
+				if(levelNumber.nowNum != ( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1){
 					if((i - 3) % 6 == 0){
 						UIShow tempRepeat = null;
 						if(i >= 3 && i <= 8){
@@ -595,13 +595,13 @@ public partial class HT_UI_MAIN : MonoBehaviour
 						this.updateWaterTreePosition();
 					}
 					
-					tanc.SetNumber(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1,false);
-					usc.otherData = tanc.nowNum;
+					levelNumber.SetNumber(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1,false);
+					levelButton.otherData = levelNumber.nowNum;
 				}
 				if(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 >= canNotGoLevel){
-					usc.gameObject.SetActive(false);
+					levelButton.gameObject.SetActive(false);
 				}else{
-					usc.gameObject.SetActive(true);
+					levelButton.gameObject.SetActive(true);
 				}
 				this.updateOpenLevel();
 			}
