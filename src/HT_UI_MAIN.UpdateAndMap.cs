@@ -539,10 +539,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			UIShow levelButton = null;
 			
 			
-			for(int i = 3 ; i < WITCHPANEL_CLEAR_MAKESURE_LEVEL ; i++){
+			for(int i = 3 ; i < 21 ; i++){
 				levelNumber = (NumberShowContain)(this.levelNumberShowLists[i]);
 				levelButton = (UIShow)(this.levelShowLists[i]);
-				if(levelNumber.nowNum != ( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1){
+				if(levelNumber.nowNum != ( repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1){
 					if((i - 3) % 6 == 0){
 						UIShow tempRepeat = null;
 						if(i >= 3 && i <= 8){
@@ -554,29 +554,29 @@ public partial class HT_UI_MAIN : MonoBehaviour
 						}
 						bool needPutButton = false;
 						int positionIndex = 0;
-						if((repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 <= this.changeToSecondTree &&
-							(repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 + 6 >= this.changeToSecondTree){
+						if((repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 <= this.changeToSecondTree &&
+							(repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 + 6 >= this.changeToSecondTree){
 							tempRepeat.setType(341);
 							needPutButton = true;
 							positionIndex = 12;
-						}else if((repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 == this.changeToDarkTree){
+						}else if((repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 == this.changeToDarkTree){
 							tempRepeat.setType(340);
 							needPutButton = true;
-							positionIndex = WITCHPANEL_FIRST_CHARGE;
+							positionIndex = 24;
 							if(this.relativeMoveBackgroundX_main > 1000.0f){
 								this.darkBackground_main.transform.position = new Vector3(tempRepeat.transform.position.x,tempRepeat.transform.position.y,this.darkBackground_main.transform.position.z);
 								this.relativeMoveBackgroundX_main = tempRepeat.transform.localPosition.y;
 							}
-						}else if((repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 < this.changeToSecondTree){
+						}else if((repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 < this.changeToSecondTree){
 							tempRepeat.setType(342);
 							needPutButton = true;
 							positionIndex = 0;
-						}else if((repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 > this.changeToDarkTree){
+						}else if((repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 > this.changeToDarkTree){
 							tempRepeat.setType(339);
 							needPutButton = true;
 							positionIndex = 36;
-						}else if((repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 > this.changeToSecondTree && 
-							(repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 < this.changeToDarkTree){
+						}else if((repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 > this.changeToSecondTree && 
+							(repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 < this.changeToDarkTree){
 							tempRepeat.setType(341);
 							needPutButton = true;
 							positionIndex = 12;
@@ -595,10 +595,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
 						this.updateWaterTreePosition();
 					}
 					
-					levelNumber.SetNumber(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1,false);
+					levelNumber.SetNumber(( repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1,false);
 					levelButton.otherData = levelNumber.nowNum;
 				}
-				if(( repeatShowCount_main + (WITCHPANEL_BY_MAKESURE_LEVEL - i) / 6 ) / 3 * WITCHPANEL_BY_MAKESURE_DIAMAND + i + 1 >= canNotGoLevel){
+				if(( repeatShowCount_main + (20 - i) / 6 ) / 3 * 18 + i + 1 >= canNotGoLevel){
 					levelButton.gameObject.SetActive(false);
 				}else{
 					levelButton.gameObject.SetActive(true);
