@@ -77,19 +77,19 @@ public partial class HT_UI_MAIN : MonoBehaviour
                     uiShow.ClearShow();
                 }
             }
-            int tempPP = -1;
+            int pushLevelIndex = -1;
             for (int i = 0; i < levelShowLists.Count; i++)
             {
                 uiShow = (UIShow)levelShowLists[i];
                 if (uiShow.IsPush())
                 {
-                    tempPP = i;
+                    pushLevelIndex = i;
                     break;
                 }
             }
-            if (tempPP >= 0)
+            if (pushLevelIndex >= 0)
             {
-                chooseLevelNumber = ((UIShow)levelShowLists[tempPP]).otherData;
+                chooseLevelNumber = ((UIShow)levelShowLists[pushLevelIndex]).otherData;
                 if (chooseLevelNumber >= canNotGoLevel)
                 {
                     return;
