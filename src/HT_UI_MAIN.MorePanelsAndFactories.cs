@@ -166,19 +166,19 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		{
 			changeWitchPanel(0);
 		}
-		int num = -1;
+		int pushPos = -1;
 		for (int j = 0; j < buttonLists_byVality.Count - 1; j++)
 		{
-			UIShow uIShow2 = (UIShow)buttonLists_byVality[j];
-			if (uIShow2.IsPush())
+			UIShow valityButton = (UIShow)buttonLists_byVality[j];
+			if (valityButton.IsPush())
 			{
-				num = j;
+				pushPos = j;
 				break;
 			}
 		}
-		if (num >= 0)
+		if (pushPos >= 0)
 		{
-			ShowMakeSurePanel(2, tempNumber222_byVality[num], tempNumber222_byVality[num + 3], tempNumber222_byVality[num + 6]);
+			ShowMakeSurePanel(2, tempNumber222_byVality[pushPos], tempNumber222_byVality[pushPos + 3], tempNumber222_byVality[pushPos + 6]);
 		}
 	}
 
