@@ -215,12 +215,12 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			{
 				if (petUnlockMoney[choosePetType] == 0)
 				{
-					int nowNum = uplockMoney_petSure.nowNum;
-					if (userStr[3] >= nowNum)
+					int unlockCost = uplockMoney_petSure.nowNum;
+					if (userStr[3] >= unlockCost)
 					{
-						userStr[3] -= nowNum;
+						userStr[3] -= unlockCost;
 						InitMainUINumber();
-						int num = userStr[6];
+						int teachStep = userStr[6];
 						if (isTeach)
 						{
 							userStr[6] = 11;
@@ -248,7 +248,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 						MainBackground.WriteJustPrefsStr("PET_LAST_USE", text);
 						MainBackground.SaveAllArrayJustPrefs("PET_UNLOCK", petUnlock);
 						MainBackground.SaveAllArrayJustPrefs("USER_INFO", userStr);
-						userStr[6] = num;
+						userStr[6] = teachStep;
 						changeWitchPanel(4);
 					}
 					else
