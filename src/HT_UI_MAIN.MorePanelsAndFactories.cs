@@ -226,26 +226,26 @@ public partial class HT_UI_MAIN : MonoBehaviour
 							userStr[6] = 11;
 						}
 						petUnlock[choosePetType] = 1;
-						string text = MainBackground.ReadJustPrefsStr("PET_LAST_USE");
-						int[] array = new int[3] { -1, -1, -1 };
-						if (text.Length > 0)
+						string lastSaveData = MainBackground.ReadJustPrefsStr("PET_LAST_USE");
+						int[] lastUsePets = new int[3] { -1, -1, -1 };
+						if (lastSaveData.Length > 0)
 						{
-							string[] array2 = text.Split('_');
-							for (int k = 0; k < array2.Length && k < 3; k++)
+							string[] petSp = lastSaveData.Split('_');
+							for (int k = 0; k < petSp.Length && k < 3; k++)
 							{
-								array[k] = int.Parse(array2[k]);
+								lastUsePets[k] = int.Parse(petSp[k]);
 							}
 						}
 						for (int l = 0; l < 3; l++)
 						{
-							if (array[l] == -1)
+							if (lastUsePets[l] == -1)
 							{
-								array[l] = choosePetType;
+								lastUsePets[l] = choosePetType;
 								break;
 							}
 						}
-						text = string.Concat(array[0], "_", array[1], "_", array[2]);
-						MainBackground.WriteJustPrefsStr("PET_LAST_USE", text);
+						lastSaveData = string.Concat(lastUsePets[0], "_", lastUsePets[1], "_", lastUsePets[2]);
+						MainBackground.WriteJustPrefsStr("PET_LAST_USE", lastSaveData);
 						MainBackground.SaveAllArrayJustPrefs("PET_UNLOCK", petUnlock);
 						MainBackground.SaveAllArrayJustPrefs("USER_INFO", userStr);
 						userStr[6] = teachStep;
