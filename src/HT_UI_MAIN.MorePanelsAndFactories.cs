@@ -291,20 +291,20 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		}
 		for (int j = 0; j < petShowListsButton_pet.Count; j++)
 		{
-			UIShow uIShow2 = (UIShow)petShowListsButton_pet[j];
+			UIShow petButton = (UIShow)petShowListsButton_pet[j];
 			if (isPushButton || oldTouchOk)
 			{
-				uIShow2.CheckTouch(vTemp.x, vTemp.y, (!isPushButton) ? 1 : 2);
+				petButton.CheckTouch(vTemp.x, vTemp.y, (!isPushButton) ? 1 : 2);
 			}
 			else
 			{
-				uIShow2.ClearShow();
+				petButton.ClearShow();
 			}
 		}
 		for (int k = 0; k < petShowListsButton_pet.Count; k++)
 		{
-			UIShow uIShow3 = (UIShow)petShowListsButton_pet[k];
-			if (!uIShow3.IsPush())
+			UIShow petButton = (UIShow)petShowListsButton_pet[k];
+			if (!petButton.IsPush())
 			{
 				continue;
 			}
@@ -312,8 +312,8 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			{
 				changeZ(((UIShow)petShowListsButton_pet[l]).transform, -4f);
 			}
-			changeZ(uIShow3.transform, -5f);
-			choosePetType = uIShow3.otherData;
+			changeZ(petButton.transform, -5f);
+			choosePetType = petButton.otherData;
 			if (petUnlock[k] == 1)
 			{
 				changeWitchPanel(4);
