@@ -114,32 +114,32 @@ public partial class HT_UI_MAIN : MonoBehaviour
         {
             this.judgeWeekGive();
 
-            int num = 0x8d;
+            int giveButtonType = 0x8d;
             if (this.isSameDay_byGive)
             {
                 this.giveButton_mainUI.setType(0x8d, 1);
             }
             else
             {
-                num = 0x166;
+                giveButtonType = 0x166;
                 this.giveButton_mainUI.setType(9, 3);
             }
-            float x = getW(UIShow.imgUv[num, 0, 2] - UIShow.imgUv[num, 0, 0]);
-            float y = getH(UIShow.imgUv[num, 0, 3] - UIShow.imgUv[num, 0, 1]);
+            float x = getW(UIShow.imgUv[giveButtonType, 0, 2] - UIShow.imgUv[giveButtonType, 0, 0]);
+            float y = getH(UIShow.imgUv[giveButtonType, 0, 3] - UIShow.imgUv[giveButtonType, 0, 1]);
             this.giveButton_mainUI.transform.localScale = new Vector3(x * (this.giveButton_mainUI.transform.localScale.x / this.giveButton_mainUI.transform.lossyScale.x), y * (this.giveButton_mainUI.transform.localScale.y / this.giveButton_mainUI.transform.lossyScale.y), this.giveButton_mainUI.transform.localScale.z);
 
-            int num4 = -1;
+            int starRewardPos = -1;
             for (int i = 0; i < this.userStarReward.Length; i += 5)
             {
                 if (this.userStarReward[i] > 0)
                 {
-                    num4 = i;
+                    starRewardPos = i;
                     break;
                 }
             }
-            if (num4 >= 0)
+            if (starRewardPos >= 0)
             {
-                if (this.userStr[5] >= this.userStarReward[num4])
+                if (this.userStr[5] >= this.userStarReward[starRewardPos])
                 {
                     this.starGet_mainUI.gameObject.SetActive(true);
                 }
