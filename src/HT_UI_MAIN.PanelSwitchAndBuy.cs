@@ -382,7 +382,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
     private void calNextStarNeed()
     {
-        bool flag = false;
+        bool useLastReward = false;
         if ((this.userStr[9] * 5) < this.userStarReward.Length)
         {
             if (this.userStarReward[this.userStr[9] * 5] != 0)
@@ -391,24 +391,24 @@ public partial class HT_UI_MAIN : MonoBehaviour
             }
             else
             {
-                flag = true;
+                useLastReward = true;
             }
         }
         else
         {
-            flag = true;
+            useLastReward = true;
         }
-        if (flag)
+        if (useLastReward)
         {
-            int num = 0;
+            int lastRewardPos = 0;
             for (int i = 0; i < this.userStarReward.Length; i += 5)
             {
                 if (this.userStarReward[i] != 0)
                 {
-                    num = i;
+                    lastRewardPos = i;
                 }
             }
-            this.nextStarGetNeed = Mathf.Abs(this.userStarReward[num]);
+            this.nextStarGetNeed = Mathf.Abs(this.userStarReward[lastRewardPos]);
         }
     }
 
