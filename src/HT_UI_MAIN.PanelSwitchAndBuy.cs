@@ -415,12 +415,12 @@ public partial class HT_UI_MAIN : MonoBehaviour
     private void initTheGetStar()
     {
         int index = -1;
-        int num2 = 0;
+        int lastRewardPos = 0;
         for (int i = 0; i < this.userStarReward.Length; i += 5)
         {
             if (this.userStarReward[i] != 0)
             {
-                num2 = i;
+                lastRewardPos = i;
             }
             if (this.userStarReward[i] > 0)
             {
@@ -430,7 +430,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         }
         if (index >= 0)
         {
-            int num3 = 0x73;
+            int getButtonType = 0x73;
             if (this.userStr[5] >= this.userStarReward[index])
             {
                 this.getButton_byStar.setType(8, 3);
@@ -440,10 +440,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
             {
                 this.getButton_byStar.setType(0x129, 0);
                 this.getBack_byStar.gameObject.SetActive(true);
-                num3 = 0x129;
+                getButtonType = 0x129;
             }
-            float x = getW(UIShow.imgUv[num3, 0, 2] - UIShow.imgUv[num3, 0, 0]);
-            float y = getH(UIShow.imgUv[num3, 0, 3] - UIShow.imgUv[num3, 0, 1]);
+            float x = getW(UIShow.imgUv[getButtonType, 0, 2] - UIShow.imgUv[getButtonType, 0, 0]);
+            float y = getH(UIShow.imgUv[getButtonType, 0, 3] - UIShow.imgUv[getButtonType, 0, 1]);
             this.getButton_byStar.transform.localScale = new Vector3(x * (this.getButton_byStar.transform.localScale.x / this.getButton_byStar.transform.lossyScale.x), y * (this.getButton_byStar.transform.localScale.y / this.getButton_byStar.transform.lossyScale.y), this.getButton_byStar.transform.localScale.z);
             this.nowShowIndex_byStar = index / 5;
             this.setShowByStar(index / 5);
@@ -451,12 +451,12 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else
         {
             this.getButton_byStar.setType(0x128, 0);
-            float num4 = getW(UIShow.imgUv[0x128, 0, 2] - UIShow.imgUv[0x128, 0, 0]);
-            float num5 = getH(UIShow.imgUv[0x128, 0, 3] - UIShow.imgUv[0x128, 0, 1]);
-            this.getButton_byStar.transform.localScale = new Vector3(num4 * (this.getButton_byStar.transform.localScale.x / this.getButton_byStar.transform.lossyScale.x), num5 * (this.getButton_byStar.transform.localScale.y / this.getButton_byStar.transform.lossyScale.y), this.getButton_byStar.transform.localScale.z);
+            float x = getW(UIShow.imgUv[0x128, 0, 2] - UIShow.imgUv[0x128, 0, 0]);
+            float y = getH(UIShow.imgUv[0x128, 0, 3] - UIShow.imgUv[0x128, 0, 1]);
+            this.getButton_byStar.transform.localScale = new Vector3(x * (this.getButton_byStar.transform.localScale.x / this.getButton_byStar.transform.lossyScale.x), y * (this.getButton_byStar.transform.localScale.y / this.getButton_byStar.transform.lossyScale.y), this.getButton_byStar.transform.localScale.z);
             this.nowShowIndex_byStar = -1;
             this.getBack_byStar.gameObject.SetActive(true);
-            this.setShowByStar(num2 / 5);
+            this.setShowByStar(lastRewardPos / 5);
         }
     }
 
