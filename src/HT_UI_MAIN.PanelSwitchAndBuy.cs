@@ -473,11 +473,11 @@ public partial class HT_UI_MAIN : MonoBehaviour
     {
         this.judgeWeekGive();
 
-        int anInt = this.userStr[10];
-        int num2 = 0x128;
+        int dayIndex = this.userStr[10];
+        int getButtonType = 0x128;
         if (this.isSameDay_byGive)
         {
-            anInt--;
+            dayIndex--;
             this.getButton_byGive.setType(0x128, 0);
             this.getBack_byGive.gameObject.SetActive(true);
             this.getEffect_byGive.gameObject.SetActive(false);
@@ -487,13 +487,13 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.getButton_byGive.setType(8, 3);
             this.getBack_byGive.gameObject.SetActive(false);
             this.getEffect_byGive.gameObject.SetActive(true);
-            num2 = 0x73;
+            getButtonType = 0x73;
         }
-        float x = getW(UIShow.imgUv[num2, 0, 2] - UIShow.imgUv[num2, 0, 0]);
-        float y = getH(UIShow.imgUv[num2, 0, 3] - UIShow.imgUv[num2, 0, 1]);
+        float x = getW(UIShow.imgUv[getButtonType, 0, 2] - UIShow.imgUv[getButtonType, 0, 0]);
+        float y = getH(UIShow.imgUv[getButtonType, 0, 3] - UIShow.imgUv[getButtonType, 0, 1]);
         this.getButton_byGive.transform.localScale = new Vector3(x * (this.getButton_byGive.transform.localScale.x / this.getButton_byGive.transform.lossyScale.x), y * (this.getButton_byGive.transform.localScale.y / this.getButton_byGive.transform.lossyScale.y), this.getButton_byGive.transform.localScale.z);
 
-        this.dayShow_byGive.SetNumber(anInt + 1, false);
+        this.dayShow_byGive.SetNumber(dayIndex + 1, false);
         for (int i = 0; i < this.getCover_byGive.Length; i++)
         {
             if (i < this.userStr[10])
@@ -505,10 +505,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 this.getCover_byGive[i].gameObject.SetActive(false);
             }
         }
-        this.firstThing_byGive.setType(this.typeKeyTo_byStar[this.userWeekReward[(anInt * 5) + 1]]);
-        this.firstThingNumber_byGive.SetNumber(this.userWeekReward[(anInt * 5) + 2], true);
-        this.secondThing_byGive.setType(this.typeKeyTo_byStar[this.userWeekReward[(anInt * 5) + 3]]);
-        this.secondThingNumber_byGive.SetNumber(this.userWeekReward[(anInt * 5) + 4], true);
+        this.firstThing_byGive.setType(this.typeKeyTo_byStar[this.userWeekReward[(dayIndex * 5) + 1]]);
+        this.firstThingNumber_byGive.SetNumber(this.userWeekReward[(dayIndex * 5) + 2], true);
+        this.secondThing_byGive.setType(this.typeKeyTo_byStar[this.userWeekReward[(dayIndex * 5) + 3]]);
+        this.secondThingNumber_byGive.SetNumber(this.userWeekReward[(dayIndex * 5) + 4], true);
     }
 
     public void AddTestInfo(string word)
