@@ -407,7 +407,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			}
 		}
 		
-		if(witchPanel == 0){
+		if(witchPanel == WITCHPANEL_UI_MAIN){
 			if(this.isPushButton &&  Mathf.Abs( oldTouchVe3.y - this.touchStartPositionY ) >= 0.1f ){
 				
 				this.needMove = true;
@@ -445,10 +445,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
 				this.moveBySpeed_level();
 			}
 			this.processFirstUI();
-		}else if(witchPanel == 1){
+		}else if(witchPanel == WITCHPANEL_SHOP){
 			
 			this.processShop();
-		}else if(witchPanel == 2){
+		}else if(witchPanel == WITCHPANEL_PET){
 			if(this.isPushButton &&  Mathf.Abs( this.oldTouchVe3.x - this.oldOldTouchVe3.x ) >= 1.0f ){
 				
 				this.needMove = true;
@@ -479,23 +479,23 @@ public partial class HT_UI_MAIN : MonoBehaviour
 			this.processHelp();
 		}else if(witchPanel == WITCHPANEL_STAR_NOT_ENOUGH){
 			this.processStarNotEnough();
-		}else if(witchPanel == 4){
+		}else if(witchPanel == WITCHPANEL_PET_INFO){
 			this.processPetInfo();
-		}else if(witchPanel == 6){
+		}else if(witchPanel == WITCHPANEL_FIGHT_BEFORE){
 			this.processFightBefore();
-		}else if(witchPanel == 7){
+		}else if(witchPanel == WITCHPANEL_SET){
 			this.processSet();
-		}else if(witchPanel == 8){
+		}else if(witchPanel == WITCHPANEL_PET_SURE){
 			this.processPetSure();
-		}else if(witchPanel == 12){
+		}else if(witchPanel == WITCHPANEL_BY_GIVE){
 			this.processByGive();
-		}else if(witchPanel == 9){
+		}else if(witchPanel == WITCHPANEL_BY_GOLD){
 			this.processByGold();
-		}else if(witchPanel == 10){
+		}else if(witchPanel == WITCHPANEL_BY_VALITY){
 			this.processByVality();
-		}else if(witchPanel == 11){
+		}else if(witchPanel == WITCHPANEL_BY_STAR){
 			this.processByStar();
-		}else if(witchPanel == 14){
+		}else if(witchPanel == WITCHPANEL_BY_MAKESURE){
 			this.processMakeSure();
 		}else if(witchPanel == WITCHPANEL_BY_MAKESURE_TOOL){
 			this.processMakeSureTool();
