@@ -6,20 +6,20 @@ public partial class HT_UI_MAIN : MonoBehaviour
 {
     private void changeWitchPanel(int witchPanel)
     {
-        if (witchPanel != -1)
+        if (witchPanel != WITCHPANEL_CLEAR)
         {
-            if (witchPanel == -2)
+            if (witchPanel == WITCHPANEL_CLEAR_PET_INFO)
             {
                 this.changeX(this.background_petInfo.transform, -100f);
-                this.witchPanel = 2;
+                this.witchPanel = WITCHPANEL_PET;
                 witchPanel = this.witchPanel;
             }
-            else if (witchPanel == 4)
+            else if (witchPanel == WITCHPANEL_PET_INFO)
             {
                 this.petInfoOldPanel = this.witchPanel;
                 this.witchPanel = witchPanel;
             }
-            else if (witchPanel == 14)
+            else if (witchPanel == WITCHPANEL_BY_MAKESURE)
             {
                 this.petInfoOldPanel = this.witchPanel;
                 this.witchPanel = witchPanel;
@@ -61,7 +61,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 }
                 else
                 {
-                    this.witchPanel = 4;
+                    this.witchPanel = WITCHPANEL_PET_INFO;
                     witchPanel = this.witchPanel;
                 }
             }
@@ -81,7 +81,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 this.witchPanel = witchPanel;
             }
         }
-        if (witchPanel == -1)
+        if (witchPanel == WITCHPANEL_CLEAR)
         {
             this.changeX(this.background_petSure.transform, 100f);
             this.changeX(this.background_shop.transform, 100f);
@@ -110,7 +110,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.showOwl(false);
             this.nowPanel = null;
         }
-        if (witchPanel == 0)
+        if (witchPanel == WITCHPANEL_UI_MAIN)
         {
             this.judgeWeekGive();
 
@@ -158,7 +158,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.moveSpeed = 0f;
             this.needMove = false;
         }
-        else if (witchPanel == 1)
+        else if (witchPanel == WITCHPANEL_SHOP)
         {
             this.changeWitchPanel(-1);
             this.showOwl(true);
@@ -187,7 +187,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 this.changeX(this.diamondShopBack_shop.transform, 0f);
             }
         }
-        else if (witchPanel == 2)
+        else if (witchPanel == WITCHPANEL_PET)
         {
             this.InitThePetShow_pet();
             this.changeWitchPanel(-1);
@@ -197,7 +197,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.moveSpeed = 0f;
             this.needMove = false;
         }
-        else if (witchPanel == 4)
+        else if (witchPanel == WITCHPANEL_PET_INFO)
         {
             this.SetPetInfoShow(this.choosePetType);
             this.nowPanel = null;
@@ -206,7 +206,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.changeZ(this.background_petInfo.transform, -20f);
             this.changeX(this.background_petInfo.transform, 0f);
         }
-        else if (witchPanel == 6)
+        else if (witchPanel == WITCHPANEL_FIGHT_BEFORE)
         {
             if (this.userStr[1] < 1)
             {
@@ -222,11 +222,11 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.changeX(this.background_fightBefore.transform, 0f);
             this.InitThePetShow_fightBefore();
         }
-        else if (witchPanel == -2)
+        else if (witchPanel == WITCHPANEL_CLEAR_PET_INFO)
         {
             this.changeX(this.background_petInfo.transform, -100f);
         }
-        else if (witchPanel == 7)
+        else if (witchPanel == WITCHPANEL_SET)
         {
             if (this.userStr[8] == 1)
             {
@@ -250,7 +250,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.lastOpenPanelTime = Time.time;
             this.changeX(this.background_set.transform, 0f);
         }
-        else if (witchPanel == 8)
+        else if (witchPanel == WITCHPANEL_PET_SURE)
         {
             this.petName_petSure.setType(this.petNameShowKeyTo[this.choosePetType]);
             this.moneyType_petSure.setType((this.petUnlockMoney[this.choosePetType] == 0) ? 0xc0 : 280);
@@ -259,7 +259,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.changeZ(this.background_petSure.transform, -10f);
             this.changeX(this.background_petSure.transform, 0f);
         }
-        else if (witchPanel == 12)
+        else if (witchPanel == WITCHPANEL_BY_GIVE)
         {
             this.initTheByGive();
             this.changeWitchPanel(-1);
@@ -268,7 +268,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.lastOpenPanelTime = Time.time;
             this.changeX(this.background_byGive.transform, 0f);
         }
-        else if (witchPanel == 9)
+        else if (witchPanel == WITCHPANEL_BY_GOLD)
         {
             this.changeWitchPanel(-1);
             this.showOwl(true);
@@ -276,7 +276,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.lastOpenPanelTime = Time.time;
             this.changeX(this.background_byGold.transform, 0f);
         }
-        else if (witchPanel == 10)
+        else if (witchPanel == WITCHPANEL_BY_VALITY)
         {
             this.changeWitchPanel(-1);
             this.showOwl(true);
@@ -284,7 +284,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.lastOpenPanelTime = Time.time;
             this.changeX(this.background_byVality.transform, 0f);
         }
-        else if (witchPanel == 11)
+        else if (witchPanel == WITCHPANEL_BY_STAR)
         {
             this.changeWitchPanel(-1);
             this.showOwl(true);
@@ -293,7 +293,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             this.changeX(this.background_byStar.transform, 0f);
             this.initTheGetStar();
         }
-        else if (witchPanel == 14)
+        else if (witchPanel == WITCHPANEL_BY_MAKESURE)
         {
             this.changeZ(this.background_makeSure.transform, -25f);
             this.changeX(this.background_makeSure.transform, 0f);
