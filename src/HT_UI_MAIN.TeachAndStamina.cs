@@ -45,7 +45,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 5) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_CLEAR_MAKESURE;
+            startTalkIndex_myTalk = 15;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -57,7 +57,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 7) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_BY_MAKESURE_TOOL;
+            startTalkIndex_myTalk = 16;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -80,7 +80,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 11) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_CLEAR_MAKESURE_TOOL;
+            startTalkIndex_myTalk = 17;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -93,7 +93,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 13) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_BY_MAKESURE_DIAMAND;
+            startTalkIndex_myTalk = 18;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -104,7 +104,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 15) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_CLEAR_MAKESURE_DIAMAND;
+            startTalkIndex_myTalk = 19;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -129,14 +129,14 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 19) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_BY_MAKESURE_LEVEL;
+            startTalkIndex_myTalk = 20;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
         } 
         else if(userStr[6] == 20) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_CLEAR_MAKESURE_LEVEL;
+            startTalkIndex_myTalk = 21;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -159,7 +159,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 24) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_HELP;
+            startTalkIndex_myTalk = 22;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -182,7 +182,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 28) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_STAR_NOT_ENOUGH;
+            startTalkIndex_myTalk = 23;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -195,7 +195,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 30) 
         {
             userStr[3] = toolOnePrice[1];
-            startTalkIndex_myTalk = WITCHPANEL_FIRST_CHARGE;
+            startTalkIndex_myTalk = 24;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
@@ -230,7 +230,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 36) 
         {
-            startTalkIndex_myTalk = WITCHPANEL_INPUT_NUMBER;
+            startTalkIndex_myTalk = 25;
             canTouchType_teach = 8;
             SetCoverTeach(1);
             nowTalk();
