@@ -41,7 +41,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 4) 
         {
             MustCheck(petBottomButton_1_fightBefore);
-            SetJustCanTouchTeach(((UIShow)petBottomButton_1_fightBefore).transform);
+            SetJustCanTouchTeach(petBottomButton_1_fightBefore.transform);
         } 
         else if(userStr[6] == 5) 
         {
@@ -53,7 +53,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 6) 
         {
             MustCheck(petButton_1_fightBefore);
-            SetJustCanTouchTeach(((UIShow)petButton_1_fightBefore).transform);
+            SetJustCanTouchTeach(petButton_1_fightBefore.transform);
         } 
         else if(userStr[6] == 7) 
         {
@@ -65,17 +65,17 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 8) 
         {
             MustCheck(petBottomButton_1_fightBefore);
-            SetJustCanTouchTeach(((UIShow)petBottomButton_1_fightBefore).transform);
+            SetJustCanTouchTeach(petBottomButton_1_fightBefore.transform);
         } 
         else if(userStr[6] == 9) 
         {
             MustCheck(petBottomButton_2_fightBefore);
-            SetJustCanTouchTeach(((UIShow)petBottomButton_2_fightBefore).transform);
+            SetJustCanTouchTeach(petBottomButton_2_fightBefore.transform);
         } 
         else if(userStr[6] == 10) 
         {
             MustCheck(startFight_fightBefore);
-            SetJustCanTouchTeach(((UIShow)startFight_fightBefore).transform);
+            SetJustCanTouchTeach(startFight_fightBefore.transform);
             notDoNextIndex_teach = true;
         } 
         else if(userStr[6] == 11) 
@@ -89,7 +89,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 12) 
         {
             MustCheck(petButton_mainUI);
-            SetJustCanTouchTeach(((UIShow)petButton_mainUI).transform);
+            SetJustCanTouchTeach(petButton_mainUI.transform);
         } 
         else if(userStr[6] == 13) 
         {
@@ -144,7 +144,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 21) 
         {
             MustCheck(levelUpButton_petInfo);
-            SetJustCanTouchTeach(((UIShow)levelUpButton_petInfo).transform);
+            SetJustCanTouchTeach(levelUpButton_petInfo.transform);
         } 
         else if(userStr[6] == 22) 
         {
@@ -155,7 +155,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             userStr[0] = 1000;
             MustCheck(background_makeSureLevel);
             SetHandUI(sure_makeSureLevel);
-            SetJustCanTouchTeach(((UIShow)sure_makeSureLevel).transform);
+            SetJustCanTouchTeach(sure_makeSureLevel.transform);
         } 
         else if(userStr[6] == 24) 
         {
@@ -167,7 +167,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         else if(userStr[6] == 25) 
         {
             MustCheck(skillUpButton_petInfo);
-            SetJustCanTouchTeach(((UIShow)skillUpButton_petInfo).transform);
+            SetJustCanTouchTeach(skillUpButton_petInfo.transform);
         } 
         else if(userStr[6] == 26) 
         {
@@ -178,7 +178,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             userStr[0] = 4000;
             MustCheck(background_makeSureLevel);
             SetHandUI(sure_makeSureLevel);
-            SetJustCanTouchTeach(((UIShow)sure_makeSureLevel).transform);
+            SetJustCanTouchTeach(sure_makeSureLevel.transform);
         } 
         else if(userStr[6] == 28) 
         {
@@ -204,7 +204,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         {
             nowPageChoose_shop = 1;
             MustCheck(shopButton_mainUI);
-            SetJustCanTouchTeach(((UIShow)shopButton_mainUI).transform);
+            SetJustCanTouchTeach(shopButton_mainUI.transform);
         } 
         else if(userStr[6] == 32) 
         {
@@ -226,7 +226,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 userToolNumber[i] = 0;
             }
             MustCheck(sure_makeSureTool);
-            SetJustCanTouchTeach(((UIShow)sure_makeSureTool).transform);
+            SetJustCanTouchTeach(sure_makeSureTool.transform);
         } 
         else if(userStr[6] == 36) 
         {
