@@ -244,13 +244,11 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
     private void goToNowLevel()
     {
-        int starNumber_teach = 0;
         bool haveFind_teach = false;
         NumberShowContain iNSC_teach = null;
         for(int i = 0;i < levelNumberShowLists.Count;i++) 
         {
             iNSC_teach = (NumberShowContain)levelNumberShowLists[i];
-            starNumber_teach += (iNSC_teach.nowNum - 1);
             if(iNSC_teach.nowNum - 1 == userStr[12]) 
             {
                 haveFind_teach = true;
@@ -443,7 +441,6 @@ public partial class HT_UI_MAIN : MonoBehaviour
         nowChooseLevelEffect.transform.parent = null;
 
         UIShow justLevelShow = null;
-        NumberShowContain levelNSC = null;
         int nowLevelNumber = 0;
         for(int i = 0;i < levelNumberShowLists.Count;i++)
         {
@@ -601,7 +598,6 @@ public partial class HT_UI_MAIN : MonoBehaviour
         {
             return;
         }
-        System.DateTime oldTimeRecord = new System.DateTime();
         System.TimeSpan nowTimeSpan = System.DateTime.Now - new System.DateTime(1900,1,1);
         double nowTimeSecond = nowTimeSpan.TotalSeconds;
         double passSecond_teach = (double)((nowTimeSecond - lastGetPowerTime) / 1200d);
@@ -671,7 +667,6 @@ public partial class HT_UI_MAIN : MonoBehaviour
     {
         if(index < 0) 
         {
-            System.DateTime oldTimeRecord = new System.DateTime();
             System.TimeSpan nowTimeSpan = System.DateTime.Now - new System.DateTime(1900,1,1);
             double nowTimeSecond = nowTimeSpan.TotalSeconds;
             lastGetPowerTime = nowTimeSecond;
