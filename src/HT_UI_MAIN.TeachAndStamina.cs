@@ -244,15 +244,15 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
     private void goToNowLevel()
     {
-        bool haveFind_teach = false;
-        NumberShowContain iNSC_teach = null;
+        bool haveFind = false;
+        NumberShowContain levelNSC = null;
         for(int i = 0;i < levelNumberShowLists.Count;i++) 
         {
-            iNSC_teach = (NumberShowContain)levelNumberShowLists[i];
-            if(iNSC_teach.nowNum - 1 == userStr[12]) 
+            levelNSC = (NumberShowContain)levelNumberShowLists[i];
+            if(levelNSC.nowNum - 1 == userStr[12]) 
             {
-                haveFind_teach = true;
-                if(((WordMoney)iNSC_teach.numberContain[0]).transform.position.y < 5.5f) 
+                haveFind = true;
+                if(((WordMoney)levelNSC.numberContain[0]).transform.position.y < 5.5f) 
                 {
                     isGoToTheLevel = true;
                     isMoveTree = true;
@@ -264,9 +264,9 @@ public partial class HT_UI_MAIN : MonoBehaviour
                 }
             }
         }
-        if(haveFind_teach) 
+        if(haveFind) 
         {
-            goLevelSpeed = (((WordMoney)iNSC_teach.numberContain[0]).transform.position.y - 4.5f) * 2f;
+            goLevelSpeed = (((WordMoney)levelNSC.numberContain[0]).transform.position.y - 4.5f) * 2f;
         } 
         else 
         {
@@ -501,31 +501,31 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
     private void updateWaterTreePosition()
     {
-        int limitIndex_teach = 0;
-        UIShow repeat_teach = null;
+        int treeTypeIndex = 0;
+        UIShow repeatShow = null;
         TrimEffectTran justTran = null;
         for(int i = 0;i < 6;i++) 
         {
             if(i < 2) 
             {
-                repeat_teach = repeatShow_main_1;
+                repeatShow = repeatShow_main_1;
             } 
             else if(i < 4) 
             {
-                repeat_teach = repeatShow_main_2;
+                repeatShow = repeatShow_main_2;
             } 
             else 
             {
-                repeat_teach = repeatShow_main_3;
+                repeatShow = repeatShow_main_3;
             }
-            limitIndex_teach = 342 - repeat_teach.type;
+            treeTypeIndex = 342 - repeatShow.type;
 
             justTran = (TrimEffectTran)(waterTreeLists[i]);
             justTran.transform.position = new Vector3(
-                waterTreePosition[limitIndex_teach * 4 + (i % 2) * 2] - 9f,
-                repeat_teach.transform.position.y + repeat_teach.transform.localScale.y / 2f - waterTreePosition[limitIndex_teach * 4 + (i % 2) * 2 + 1],
+                waterTreePosition[treeTypeIndex * 4 + (i % 2) * 2] - 9f,
+                repeatShow.transform.position.y + repeatShow.transform.localScale.y / 2f - waterTreePosition[treeTypeIndex * 4 + (i % 2) * 2 + 1],
                 justTran.transform.position.z);
-            if(waterTreePosition[limitIndex_teach * 4 + (i % 2) * 2] - 9f > 0) 
+            if(waterTreePosition[treeTypeIndex * 4 + (i % 2) * 2] - 9f > 0) 
             {
                 justTran.setFace(false);
             } 
@@ -600,11 +600,11 @@ public partial class HT_UI_MAIN : MonoBehaviour
         }
         System.TimeSpan nowTimeSpan = System.DateTime.Now - new System.DateTime(1900,1,1);
         double nowTimeSecond = nowTimeSpan.TotalSeconds;
-        double passSecond_teach = (double)((nowTimeSecond - lastGetPowerTime) / 1200d);
+        double passPowerCount = (nowTimeSecond - lastGetPowerTime) / HOW_SECOND_GET_POWER;
         
-        if(passSecond_teach >= 1) 
+        if(passPowerCount >= 1) 
         {
-            if(passSecond_teach > 10) 
+            if(passPowerCount > 10) 
             {
                 userStr[1] = 10;
                 setPowerLeft(0);
@@ -615,7 +615,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
             } 
             else 
             {
-                userStr[1] += (int)passSecond_teach;
+                userStr[1] += (int)passPowerCount;
                 if(userStr[1] > 10) 
                 {
                     userStr[1] = 10;
@@ -631,7 +631,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
                     setPowerShowLength(userStr[1] / 10f);
                     powerNsc.SetNumber(userStr[1],false);
                     MainBackground.SaveAllArrayJustPrefs(KEY_USER_INFO,userStr);
-                    SaveBackGetPowerTime((int)passSecond_teach);
+                    SaveBackGetPowerTime((int)passPowerCount);
                 }
             }
         } 
@@ -737,10 +737,10 @@ public partial class HT_UI_MAIN : MonoBehaviour
 
     public void SetPetInfoShow(int petIndex)
     {
-        int maxSkillNumber_teach = 3;
+        int maxSkillNumber = 3;
         for(int i = 0;i < 5;i++) 
         {
-            if(i < maxSkillNumber_teach) 
+            if(i < maxSkillNumber) 
             {
                 skillBoxShow_petInfo[i].gameObject.SetActive(true);
             } 
