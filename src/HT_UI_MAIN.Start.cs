@@ -1500,7 +1500,7 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		
 		
 		updateWaterTreePosition();
-		changeWitchPanel(0);
+		changeWitchPanel(WITCHPANEL_UI_MAIN);
 		
 		
 		//声音
@@ -1555,7 +1555,7 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			int tempPanel=userStr[11];
 			userStr[11]=0;
 			MainBackground.SaveAllArrayJustPrefs(KEY_USER_INFO,userStr);
-			if(tempPanel==1)
+			if(tempPanel==WITCHPANEL_SHOP)
 			{
 				nowPageChoose_shop=1;
 			}

@@ -189,7 +189,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 29) 
         {
-            changeWitchPanel(0);
+            changeWitchPanel(WITCHPANEL_UI_MAIN);
             isDoNext_teach = true;
         } 
         else if(userStr[6] == 30) 
@@ -237,7 +237,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
         } 
         else if(userStr[6] == 37) 
         {
-            changeWitchPanel(0);
+            changeWitchPanel(WITCHPANEL_UI_MAIN);
             isTeach = false;
         }
     }
