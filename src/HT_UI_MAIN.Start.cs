@@ -852,7 +852,7 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		cover_pet.transform.parent=background_pet.transform;
 		pictureBack_pet=AddUIShow((getW(1500)-18)/2,0,0,getW(1752),getH(temp),187,0);//在中间产生框框
 		pictureBack_pet.transform.parent=background_pet.transform;
-		tempUIShow=AddUIShow(0-getW(40),getP_Y(70),-1,0,0,canNotPushLevel,0);
+		tempUIShow=AddUIShow(0-getW(40),getP_Y(70),-1,0,0,121,0);
 		tempUIShow.transform.parent=background_pet.transform;
 		
 		
