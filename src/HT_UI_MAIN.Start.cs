@@ -256,12 +256,12 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			tempUIShow.transform.parent=mainUIMainShow.transform;
 			levelShowLists.Add(tempUIShow);tempUIShow.otherData=i-3+1;
 			//产生星星显示
-			UIShow tempUIShow1;
+			UIShow tempStarShow;
 			for (int j=0;j<3;j++)
 			{
-				tempUIShow1=AddUIShow(levelButtonPosition_bottom[i*2]-9-0.7f +j*0.7f,			16f-levelButtonPosition_bottom[i*2+1]-getH(55),16f,getW(35),getH(30),332,0);
-				tempUIShow1.transform.parent=tempUIShow.transform;
-				levelStarShowLists.Add(tempUIShow1);
+				tempStarShow=AddUIShow(levelButtonPosition_bottom[i*2]-9-0.7f +j*0.7f,			16f-levelButtonPosition_bottom[i*2+1]-getH(55),16f,getW(35),getH(30),332,0);
+				tempStarShow.transform.parent=tempUIShow.transform;
+				levelStarShowLists.Add(tempStarShow);
 			}
 			//产生关卡文字
 			tempNSC=CreateNumberShowCon(levelButtonPosition_bottom[i*2]-9,			16f-levelButtonPosition_bottom[i*2+1]-getH(10),16f,			1.5f,1,8,2);
@@ -334,18 +334,18 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			tempUIShow.transform.parent=repeatShow_main_1.transform;
 			levelShowLists.Add(tempUIShow);tempUIShow.otherData=4+i;
 			//产生星星显示
-			UIShow tempUIShow1;
+			UIShow tempStarShow;
 			for (int j=0;j<3;j++)
 			{
-				tempUIShow1=AddUIShow(
+				tempStarShow=AddUIShow(
 					levelButtonPosition[levelPositionStart_1+i*2]-9-0.7f +j*0.7f, 
 					repeatShow_main_1.transform.position.y
 					+repeatShow_main_1.transform.localScale.y/2
 					-levelButtonPosition[levelPositionStart_1+i*2+1]
 					-getH(55),
 					17f,getW(35),getH(30),332,1);
-				tempUIShow1.transform.parent=tempUIShow.transform;
-				levelStarShowLists.Add(tempUIShow1);
+				tempStarShow.transform.parent=tempUIShow.transform;
+				levelStarShowLists.Add(tempStarShow);
 			}
 			//产生关卡文字
 			tempNSC=CreateNumberShowCon(
@@ -364,15 +364,15 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			tempUIShow.transform.parent=repeatShow_main_2.transform;
 			levelShowLists.Add(tempUIShow);tempUIShow.otherData=10+i;
 			//产生星星显示
-			UIShow tempUIShow1;
+			UIShow tempStarShow;
 			for (int j=0;j<3;j++)
 			{
-				tempUIShow1=AddUIShow(
+				tempStarShow=AddUIShow(
 					levelButtonPosition[levelPositionStart_2+i*2]-9-0.7f +j*0.7f, 
 					repeatShow_main_2.transform.position.y+repeatShow_main_2.transform.localScale.y/2-levelButtonPosition[levelPositionStart_2+i*2+1]-getH(55),
 					17f,getW(35),getH(30),332,1);
-				tempUIShow1.transform.parent=tempUIShow.transform;
-				levelStarShowLists.Add(tempUIShow1);
+				tempStarShow.transform.parent=tempUIShow.transform;
+				levelStarShowLists.Add(tempStarShow);
 			}
 			//产生关卡文字
 			tempNSC=CreateNumberShowCon(
@@ -390,15 +390,15 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			tempUIShow.transform.parent=repeatShow_main_3.transform;
 			levelShowLists.Add(tempUIShow);tempUIShow.otherData=16+i;
 			//产生星星显示
-			UIShow tempUIShow1;
+			UIShow tempStarShow;
 			for (int j=0;j<3;j++)
 			{
-				tempUIShow1=AddUIShow(
+				tempStarShow=AddUIShow(
 					levelButtonPosition[levelPositionStart_3+i*2]-9-0.7f +j*0.7f, 
 					repeatShow_main_3.transform.position.y+repeatShow_main_3.transform.localScale.y/2-levelButtonPosition[levelPositionStart_3+i*2+1]-getH(55),
 					17f,getW(35),getH(30),332,1);
-				tempUIShow1.transform.parent=tempUIShow.transform;
-				levelStarShowLists.Add(tempUIShow1);
+				tempStarShow.transform.parent=tempUIShow.transform;
+				levelStarShowLists.Add(tempStarShow);
 			}
 			//产生关卡文字
 			tempNSC=CreateNumberShowCon(
