@@ -519,17 +519,17 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		}
 		
 		
-		int temp111=0;
+		int canNotGoPositionStart=0;
 		if(66<(changeToSecondTree-1)/6)
 		{
-			temp111=0;
+			canNotGoPositionStart=0;
 		}
 		else if(66>=(changeToSecondTree-1)/6)
 		{
-			temp111=12;
+			canNotGoPositionStart=12;
 		}
 		
-		canNotGoLevelMoveBackLowPositionY=-1*(66*getH(1060)+getH(1060)/2-levelButtonPosition[temp111+10+1])-getH(200);
+		canNotGoLevelMoveBackLowPositionY=-1*(66*getH(1060)+getH(1060)/2-levelButtonPosition[canNotGoPositionStart+10+1])-getH(200);
 
 		tempUIShow=AddUIShow(getP_X(509),getP_Y(1204),14.9f,0,0,144,0);
 		tempUIShow.transform.parent=mainUIBackground.transform;
