@@ -846,11 +846,11 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		
 		
 		//宠物界面
-		int temp=1280;
+		int petPanelHeight=1280;
 		background_pet=AddUIShow(0,0,0,0,0,1,0);
-		cover_pet=AddUIShow(0,0,1,getW(1280),getH(temp),211,0);
+		cover_pet=AddUIShow(0,0,1,getW(1280),getH(petPanelHeight),211,0);
 		cover_pet.transform.parent=background_pet.transform;
-		pictureBack_pet=AddUIShow((getW(1500)-18)/2,0,0,getW(1752),getH(temp),187,0);//在中间产生框框
+		pictureBack_pet=AddUIShow((getW(1500)-18)/2,0,0,getW(1752),getH(petPanelHeight),187,0);//在中间产生框框
 		pictureBack_pet.transform.parent=background_pet.transform;
 		tempUIShow=AddUIShow(0-getW(40),getP_Y(70),-1,0,0,121,0);
 		tempUIShow.transform.parent=background_pet.transform;
