@@ -999,18 +999,18 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		tempUIShow=AddUIShow(getP_X(373),getP_Y(303),-1,0,0,12,0);
 		tempUIShow.transform.parent=background_byGold.transform;
 		
-		int[] tempTempUIShow=new int[]{17,94,95};//各种类型
-		int[] tempTempUIShow2=new int[]{16,11,10};
+		int[] goldIconTypes=new int[]{17,94,95};//各种类型
+		int[] goldTitleTypes=new int[]{16,11,10};
 		
 		for (int i=0;i<3;i++)
 		{
-			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(476),-1,0,0,tempTempUIShow2[i],0);
+			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(476),-1,0,0,goldTitleTypes[i],0);
 			tempUIShow.transform.parent=background_byGold.transform;
 			
 			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(576),-1,0,0,100,0);
 			tempUIShow.transform.parent=background_byGold.transform;
 			
-			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(576),-1,0,0,tempTempUIShow[i],0);
+			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(576),-1,0,0,goldIconTypes[i],0);
 			tempUIShow.transform.parent=background_byGold.transform;
 			
 			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(666),-1,0,0,99,0);
@@ -1116,23 +1116,23 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		tempUIShow.transform.parent=background_firstCharge.transform;
 		
 		
-		int[] tempCloseFirstShop=new int[]{188,88,89,90,91,192};
-		int[] tempCloseFirstShop1=new int[]{157,706,237,664,325,632,413,632,501,664,581,706};
+		int[] firstChargeIconTypes=new int[]{188,88,89,90,91,192};
+		int[] firstChargeIconPositions=new int[]{157,706,237,664,325,632,413,632,501,664,581,706};
 		
 		for(int i=0;i<6;i++)
 		{
-			tempTrimEffect=CreateOneTrimEffect(getP_X(tempCloseFirstShop1[i*2]),getP_Y(tempCloseFirstShop1[i*2+1]),149,3,null,false,getH(90),true);//产生底部显示
-			tempTrimEffect.transform.position=new Vector3((getP_X(tempCloseFirstShop1[i*2])),(getP_Y(tempCloseFirstShop1[i*2+1])),-1.5f);
+			tempTrimEffect=CreateOneTrimEffect(getP_X(firstChargeIconPositions[i*2]),getP_Y(firstChargeIconPositions[i*2+1]),149,3,null,false,getH(90),true);//产生底部显示
+			tempTrimEffect.transform.position=new Vector3((getP_X(firstChargeIconPositions[i*2])),(getP_Y(firstChargeIconPositions[i*2+1])),-1.5f);
 			tempTrimEffect.transform.parent=background_firstCharge.transform;
 			
-			tempUIShow=AddUIShow(getP_X(tempCloseFirstShop1[i*2]),getP_Y(tempCloseFirstShop1[i*2+1]),-1.6f,0,0,tempCloseFirstShop[i],0);
+			tempUIShow=AddUIShow(getP_X(firstChargeIconPositions[i*2]),getP_Y(firstChargeIconPositions[i*2+1]),-1.6f,0,0,firstChargeIconTypes[i],0);
 			tempUIShow.transform.parent=background_firstCharge.transform;
 			
-			tempNSC=CreateNumberShowCon(getP_X(tempCloseFirstShop1[i*2]),getP_Y(tempCloseFirstShop1[i*2+1]+20),-1.7f,getW(25),getH(40),14,1);
+			tempNSC=CreateNumberShowCon(getP_X(firstChargeIconPositions[i*2]),getP_Y(firstChargeIconPositions[i*2+1]+20),-1.7f,getW(25),getH(40),14,1);
 			tempNSC.SetParent(background_firstCharge.transform);
 			tempNSC.SetNumber(4,false);
 			
-			tempNSC=CreateNumberShowCon(getP_X(tempCloseFirstShop1[i*2]+35),getP_Y(tempCloseFirstShop1[i*2+1]+20),-1.7f,getW(50),getH(40),19,2);
+			tempNSC=CreateNumberShowCon(getP_X(firstChargeIconPositions[i*2]+35),getP_Y(firstChargeIconPositions[i*2+1]+20),-1.7f,getW(50),getH(40),19,2);
 			tempNSC.SetParent(background_firstCharge.transform);
 			tempNSC.SetNumber((i==0)?30:6,true);
 		}
@@ -1248,22 +1248,22 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		leftSecond_byVality=CreateNumberShowCon(getP_X(364),getP_Y(400),-1.2f,getW(30),getH(40),18,2);
 		leftSecond_byVality.SetParent(background_byVality.transform);//秒数
 
-		int[] tempTwoMp=new int[]{67,68,73};
-		int[] tempTwoMp1=new int[]{66,92,93};
-		int[] tempTwoMp2=new int[]{63,65,64};
+		int[] valityTitleTypes=new int[]{67,68,73};
+		int[] valityIconTypes=new int[]{66,92,93};
+		int[] valityMarkTypes=new int[]{63,65,64};
 		
 		for(int i=0;i<3;i++)
 		{
 			
-			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(476),-1,0,0,tempTwoMp[i],0);//领取体力
+			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(476),-1,0,0,valityTitleTypes[i],0);//领取体力
 			tempUIShow.transform.parent=background_byVality.transform;
 			
 			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(576),-1,0,0,100,0);
 			tempUIShow.transform.parent=background_byVality.transform;
-			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(576),-1,0,0,tempTwoMp1[i],0);
+			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(576),-1,0,0,valityIconTypes[i],0);
 			tempUIShow.transform.parent=background_byVality.transform;
 			
-			tempUIShow=AddUIShow(getP_X(220)+getW(181)*i,getP_Y(616),-1.1f,0,0,tempTwoMp2[i],0);
+			tempUIShow=AddUIShow(getP_X(220)+getW(181)*i,getP_Y(616),-1.1f,0,0,valityMarkTypes[i],0);
 			tempUIShow.transform.parent=background_byVality.transform;
 			
 			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(666),-1,0,0,99,0);
@@ -1396,7 +1396,7 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		tempUIShow=AddUIShow(getP_X(364),getP_Y(47),-2,0,0,355,1);
 		tempUIShow.transform.parent=background_help.transform;
 		
-		int[] tempHelp=new int[]{143,466,712};
+		int[] helpWordY=new int[]{143,466,712};
 		for(int i=0;i<3;i++)
 		{
 			tempUIShow=AddUIShow(0,getP_Y(372)-getH(250)*i,-0.5f,18,getH(157),211,1);
@@ -1404,11 +1404,11 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			pic_help[i]=AddUIShow(0,getP_Y(372)-getH(250)*i,-1,18,getH(157),345,0);//产生图片背景
 			pic_help[i].transform.parent=background_help.transform;
 			
-			tempText=AddTextPrefab(getP_X(14),getP_Y(tempHelp[i]),-2,getW(20),getH(20),Word.HELP_WORD_TITLE[i],1,1,1);
+			tempText=AddTextPrefab(getP_X(14),getP_Y(helpWordY[i]),-2,getW(20),getH(20),Word.HELP_WORD_TITLE[i],1,1,1);
 			tempText.transform.parent=background_help.transform;wordTitle_help[i]=tempText.GetComponent<TextMesh>();
 			wordTitle_help[i].anchor=TextAnchor.UpperLeft;
 			wordTitle_help[i].alignment=TextAlignment.Left;
-			tempText=AddTextPrefab(getP_X(100),getP_Y(tempHelp[i]),-2,getW(20),getH(20),Word.HELP_WORD[i],1,0.9607843f,0.40784314f);//图片下面描述
+			tempText=AddTextPrefab(getP_X(100),getP_Y(helpWordY[i]),-2,getW(20),getH(20),Word.HELP_WORD[i],1,0.9607843f,0.40784314f);//图片下面描述
 			tempText.transform.parent=background_help.transform;word_help[i]=tempText.GetComponent<TextMesh>();
 			word_help[i].anchor=TextAnchor.UpperLeft;
 			word_help[i].alignment=TextAlignment.Left;
