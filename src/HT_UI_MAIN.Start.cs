@@ -1460,8 +1460,8 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 		continue_myTalk.transform.parent=back_myTalk.transform;continue_myTalk.SetFaceLeft(true);
 		headShow_myTalk=AddUIMainShow(-5.75f,5.5f,-38.1f,getW(300),getH(300),132,0);//头像
 		headShow_myTalk.transform.parent=back_myTalk.transform;headShow_myTalk.SetFaceLeft(false);
-		GameObject tempSS=AddTextPrefab(-2.5f,5.5f,-38.7f,wordPix_x,wordPix_y,"",1,0.9647059f,0.5176471f);
-		tempSS.transform.parent=back_myTalk.transform;word_myTalk=tempSS.GetComponent<TextMesh>();
+		GameObject talkText=AddTextPrefab(-2.5f,5.5f,-38.7f,wordPix_x,wordPix_y,"",1,0.9647059f,0.5176471f);
+		talkText.transform.parent=back_myTalk.transform;word_myTalk=talkText.GetComponent<TextMesh>();
 		word_myTalk.anchor=TextAnchor.UpperLeft;
 		word_myTalk.alignment=TextAlignment.Left;
 		word_myTalk.lineSpacing=wordLengthPix;
