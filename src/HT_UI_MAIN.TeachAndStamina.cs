@@ -540,9 +540,9 @@ public partial class HT_UI_MAIN : MonoBehaviour
     {
         if(myButton != null) 
         {
-            int[] makeSures = new int[10];
-            MainBackground.InitUserInfoStr(KEY_USER_INFO,"0_0_300",null,makeSures);
-            if(makeSures[8] == 0)
+            int[] savedUserStr = new int[10];
+            MainBackground.InitUserInfoStr(KEY_USER_INFO,"0_0_300",null,savedUserStr);
+            if(savedUserStr[8] == 0)
             {
                 myButton.PlayAgain();
             }
