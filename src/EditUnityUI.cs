@@ -296,7 +296,7 @@ public class EditUnityUI : MonoBehaviour
 			background_die.transform.position = new Vector3(-300, background_die.transform.position.y, background_die.transform.position.z);
 			background_sucess.transform.position = new Vector3(-300, background_sucess.transform.position.y, background_sucess.transform.position.z);
 		} else if (witchPanel == PANEL_SUCESS) {
-			UIMainShow hprHing=myMain.AddUIMainShow(0,8,-37.9f,18,32,48,0);	//心回复光效
+			UIMainShow heartGlow=myMain.AddUIMainShow(0,8,-37.9f,18,32,48,0);	//心回复光效
 			background_die.transform.position = new Vector3(-300, background_die.transform.position.y, background_die.transform.position.z);
 			background_sucess.transform.position = new Vector3(0, background_sucess.transform.position.y, background_sucess.transform.position.z);
 			int witchLevel=myMain.GetStar();
@@ -412,7 +412,7 @@ public class EditUnityUI : MonoBehaviour
 			updateBuyThing();	//刷新购买的物品
 			this.myMain.SetAlreadyTalk(1);	//把剧情改成已经说过的颜色
 			MainBackground.InitUserInfoStr("USER_INFO","0",null	,userStr);
-			UIMainShow hprHing=myMain.AddUIMainShow(0,8,-37.9f,18,32,48,0);	//心回复光效
+			UIMainShow heartGlow=myMain.AddUIMainShow(0,8,-37.9f,18,32,48,0);	//心回复光效
 			background_die.transform.position = new Vector3(0, background_die.transform.position.y, background_die.transform.position.z);
 			background_sucess.transform.position = new Vector3(-300, background_sucess.transform.position.y, background_sucess.transform.position.z);
 			background_die.setSucessZoom(0.5f,EditUnityUI.getW(625f),EditUnityUI.getW(754f));
