@@ -147,9 +147,9 @@ public class EditUnityUI : MonoBehaviour
 		UIMainShow uiTemp=null;	//临时用来隐藏的盒子
 		//#####把胜利的页面载入
 		background_sucess=myMain.AddUIMainShow(0,getP_Y(617-allMove),-38,getW(625),getW(754),37,0);
-		TrimEffectTran tetAu=myMain.CreateOneTrimEffect(0,16f,112,3,null,false,HT_UI_MAIN.getH(400),false);
-		tetAu.transform.position=new Vector3(0,18f,-37.95f);
-		tetAu.transform.parent=background_sucess.transform;
+		TrimEffectTran getEffect=myMain.CreateOneTrimEffect(0,16f,112,3,null,false,HT_UI_MAIN.getH(400),false);
+		getEffect.transform.position=new Vector3(0,18f,-37.95f);
+		getEffect.transform.parent=background_sucess.transform;
 		uiTemp=myMain.AddUIMainShow(0,getP_Y(328-allMove),-38.1f,0,0,38,0);
 		uiTemp.transform.parent=background_sucess.transform;
 		uiTemp=myMain.AddUIMainShow(getP_X(210),getP_Y(579-allMove),-38.1f,0,0,35,0);
