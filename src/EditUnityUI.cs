@@ -120,7 +120,6 @@ public class EditUnityUI : MonoBehaviour
 	private int[] showOrder=new int[7];
 	float nextShowTime=0;	//下一次动作的时间
 	float canPushTime=0;	//多久以后可以响应的时间
-	private float wTp=2.5f;
 	public float winTime=-300f;
 
 	public static float getP_X(float x){
