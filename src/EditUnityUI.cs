@@ -223,7 +223,7 @@ public class EditUnityUI : MonoBehaviour
 		outButton_die=myMain.AddUIMainShow(getP_X(475),getP_Y(974-allMove),-38.1f,0,0,44,0);
 		outButton_die.transform.parent=background_die.transform;
 
-		ShowPanel(0);
+		ShowPanel(PANEL_NO_USE);
 	}
 	int allMove=-80;
 	bool isNotUseGetToolButton=false;	//是否“去购买”的按钮不用了
