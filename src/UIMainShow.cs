@@ -951,7 +951,6 @@ public class UIMainShow : MonoBehaviour {
 	}
 
 	private void judgeMoveToWhere(){
-		float time = 1 - (endTime - Time.time)/cd;
 		float x = oldX - (oldX - endX)*(1 - (endTime - Time.time)/cd);
 		float y = oldY - (oldY - endY)*(1 - (endTime - Time.time)/cd);
 		this.transform.position = new Vector3(x,y,this.transform.position.z);
