@@ -243,7 +243,6 @@ public class EffectShow : MonoBehaviour
 		float speed = moveToSpeed * Time.deltaTime;
 		transform.Translate (speed * xKeyToDis, speed * yKeyToDis, 0);
 		
-		float time_tmp = 1 - (endTime - Time.time) / cd;
 		float nowX = oldX - (oldX - endX) * (1 - (endTime - Time.time) / cd);
 		float nowY = oldY - (oldY - endY) * (1 - (endTime - Time.time) / cd);
 		transform.position = new Vector3 (nowX, nowY, transform.position.z);
@@ -254,7 +253,6 @@ public class EffectShow : MonoBehaviour
 	private void judgeMoveToWhere ()
 	{
 		
-		float time_tmp = 1 - (endTime - Time.time) / cd;
 		float nowX = oldX - (oldX - endX) * (1 - (endTime - Time.time) / cd);
 		float nowY = oldY - (oldY - endY) * (1 - (endTime - Time.time) / cd);
 		transform.position = new Vector3 (nowX, nowY, transform.position.z);
@@ -338,7 +336,6 @@ public class EffectShow : MonoBehaviour
 			return true;
 		}
 
-		float time_tmp = 1 - (endTime_speMove - Time.time) / cd_speMove;
 		float nowX = oldX_speMove - (oldX_speMove - endX_speMove) * (1 - (endTime_speMove - Time.time) / cd_speMove);
 		float nowY = oldY_speMove - (oldY_speMove - endY_speMove) * (1 - (endTime_speMove - Time.time) / cd_speMove);
 
