@@ -339,11 +339,11 @@ public class EffectShow : MonoBehaviour
 		float nowX = oldX_speMove - (oldX_speMove - endX_speMove) * (1 - (endTime_speMove - Time.time) / cd_speMove);
 		float nowY = oldY_speMove - (oldY_speMove - endY_speMove) * (1 - (endTime_speMove - Time.time) / cd_speMove);
 
-		float disFromS2Mid = Mathf.Abs (endX_speMove - oldX_speMove) / 2 - Mathf.Abs (Mathf.Abs (nowX - oldX_speMove) - Mathf.Abs (endX_speMove - oldX_speMove) / 2);
-		float disFromS3Mid = Mathf.Abs (endY_speMove - oldY_speMove) / 2 - Mathf.Abs (Mathf.Abs (nowY - oldY_speMove) - Mathf.Abs (endY_speMove - oldY_speMove) / 2);
+		float disXFromMid = Mathf.Abs (endX_speMove - oldX_speMove) / 2 - Mathf.Abs (Mathf.Abs (nowX - oldX_speMove) - Mathf.Abs (endX_speMove - oldX_speMove) / 2);
+		float disYFromMid = Mathf.Abs (endY_speMove - oldY_speMove) / 2 - Mathf.Abs (Mathf.Abs (nowY - oldY_speMove) - Mathf.Abs (endY_speMove - oldY_speMove) / 2);
 
 
-		float addDis = Mathf.Sqrt (Mathf.Sqrt (disFromS2Mid * disFromS2Mid + disFromS3Mid * disFromS3Mid) * someSpecialData);
+		float addDis = Mathf.Sqrt (Mathf.Sqrt (disXFromMid * disXFromMid + disYFromMid * disYFromMid) * someSpecialData);
 
 		float addX = addDis * roundKeyDisX_speMove;
 		float addY = addDis * roundKeyDisY_speMove;
