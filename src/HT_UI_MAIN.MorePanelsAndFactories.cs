@@ -178,7 +178,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
 		}
 		if (pushPos >= 0)
 		{
-			ShowMakeSurePanel(2, tempNumber222_byVality[pushPos], tempNumber222_byVality[pushPos + 3], tempNumber222_byVality[pushPos + 6]);
+			ShowMakeSurePanel(2, tempNumber_byVality[pushPos], tempNumber_byVality[pushPos + 3], tempNumber_byVality[pushPos + 6]);
 		}
 	}
 

@@ -611,7 +611,7 @@ public partial class HT_UI_MAIN : MonoBehaviour
                     if (uiShow.IsPush())
                     {
                         int valityPos = pushPos - 3;
-                        ShowMakeSurePanel(2, tempNumber222_byVality[valityPos], tempNumber222_byVality[valityPos + 3], tempNumber222_byVality[valityPos + 6]);
+                        ShowMakeSurePanel(2, tempNumber_byVality[valityPos], tempNumber_byVality[valityPos + 3], tempNumber_byVality[valityPos + 6]);
                     }
                 }
                 else if (pushPos >= 6 && pushPos < 8)

@@ -1270,7 +1270,7 @@ public partial class HT_UI_MAIN : MonoBehaviour {
 			tempUIShow.transform.parent=background_byVality.transform;
 			
 			tempNSC=CreateNumberShowCon(getP_X(192)+getW(181)*i,getP_Y(666),-1.2f,getW(60),getH(30),18,3);tempNSC.notShowZero=true;tempNSC.SetParent(background_byVality.transform);
-			tempNSC.SetNumber(tempNumber222_byVality[i+3],false);
+			tempNSC.SetNumber(tempNumber_byVality[i+3],false);
 			
 			
 			tempUIShow=AddUIShow(getP_X(172)+getW(181)*i,getP_Y(750),-1,0,0,196,1);

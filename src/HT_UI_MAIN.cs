@@ -484,7 +484,7 @@ public partial class HT_UI_MAIN : MonoBehaviour {
     NumberShowContain leftHour_byVality = null;//倒计时剩余时	
     NumberShowContain leftMinute_byVality = null;//倒计时剩余分
     NumberShowContain leftSecond_byVality = null;//倒计时剩余秒
-    int[] tempNumber222_byVality = { 1, 5, 10, 10, 45, 80, 1, 5, 10 };
+    int[] tempNumber_byVality = { 1, 5, 10, 10, 45, 80, 1, 5, 10 };
     ArrayList buttonLists_byVality = new ArrayList();//存储购买面板按钮	
     UIShow closeButton_byVality = null;//关闭购买面板
     #endregion
