@@ -19,7 +19,6 @@ public class A_EffectShow : MonoBehaviour {
 			myMain = MainBackground.nowBackground;
 		}
 		ArrayList al = myMain.myMap.usedEffectLists;
-		Td myTd = null;
 		myGeo.verts.Clear();
 		myGeo.uvs.Clear();
 		EffectShow es = null;
@@ -28,7 +27,6 @@ public class A_EffectShow : MonoBehaviour {
 			for(int j = 0 ; j < 4 ; j++){
 				Vector3 myVec = es.getOneVec(j);
 				myGeo.verts.Add(myVec);
-				Vector2 myUV = es.getOneUV(j);
 				
 				
 				myGeo.uvs.Add (es.getOneUV(j));
