@@ -106,7 +106,6 @@ public class TdShow : MonoBehaviour {
 		float nowT = 0;
 		float maxS = 0;
 		float maxT = 0;
-		float nowTextureIndex = 0;
 		float oneWidth;
 		if (MainBackground.moveLength[type] >= 8 && uvIndex != 0) {
 			for (int i = 1; i < 8; i ++) {
@@ -120,7 +119,6 @@ public class TdShow : MonoBehaviour {
 						- MainBackground.imgUv[type, i, 2]) * (oneWidth + 2) + oneWidth;
 					maxT = MainBackground.imgUv[type, i, 1] + MainBackground.imgUv[type, 0, 3] 
 						- MainBackground.imgUv[type, 0, 1];
-					nowTextureIndex = MainBackground.imgUv[type, i, 4];
 					
 					break;
 				}
@@ -130,7 +128,6 @@ public class TdShow : MonoBehaviour {
 			nowT = MainBackground.imgUv[type, uvIndex, 1];
 			maxS = MainBackground.imgUv[type, uvIndex, 2];
 			maxT = MainBackground.imgUv[type, uvIndex, 3];
-			nowTextureIndex = MainBackground.imgUv[type, uvIndex, 4];
 		}
 		
 		vertices0.Set(nowS / 2048, (2048 - maxT) / 2048 );
@@ -338,7 +335,6 @@ public class TdShow : MonoBehaviour {
 					uvIndex = 0;
 				}
 				if(isEffect){
-					Monster mp = transform.parent.transform.GetComponent<Monster>();
 					isEffect = false;
 					myMain.MyDestoryMonster(transform.parent.transform.GetComponent<Monster>());
 				}
