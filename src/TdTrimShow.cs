@@ -209,8 +209,6 @@ public class TdTrimShow : MonoBehaviour {
 		
 		
 		
-		float centerOffsetH = MainBackground.imgTrimUv[imgStartIndex, POS_HEIGHT] * yScale/ 
-			MainBackground.imgTrimUv[imgStartIndex, POS_HEIGHT];
 		
 		this.lastChangeImgTime = Time.time;
 		setUVPosition ();
