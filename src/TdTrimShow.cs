@@ -280,10 +280,10 @@ public class TdTrimShow : MonoBehaviour {
 			return;
 		}
 		int tempIamgeIndex = this.imgNowIndex;
-		int backType = 0;
+		int nextImg = 0;
 		if (tempIamgeIndex != -1) {
-			backType = MainBackground.imgTrimUv[tempIamgeIndex, POS_NEXT_IMG];
-			if (backType == -1) {
+			nextImg = MainBackground.imgTrimUv[tempIamgeIndex, POS_NEXT_IMG];
+			if (nextImg == -1) {
 				return;
 			}
 		} else {
@@ -340,11 +340,11 @@ public class TdTrimShow : MonoBehaviour {
 				/MainBackground.imgTrimUv [imgStartIndex, POS_HEIGHT],
 			transform.localPosition.z);
 		
-		backType = MainBackground.imgTrimUv[imgNowIndex, POS_NEXT_IMG];
-		if (backType == 0) {
+		nextImg = MainBackground.imgTrimUv[imgNowIndex, POS_NEXT_IMG];
+		if (nextImg == 0) {
 			imgNowIndex ++;
-		} else if (backType != -1){
-			imgNowIndex = backType;			
+		} else if (nextImg != -1){
+			imgNowIndex = nextImg;			
 		}
 	}
 }
