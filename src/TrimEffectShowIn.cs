@@ -208,17 +208,17 @@ public class TrimEffectShowIn : MonoBehaviour {
 		float y0 = 0;
 		float x3 = 0;
 		float y3 = 0;
-		float uvStartIndex = 0;
+		float textureIndex = 0;
 		x0 = MainBackground.imgTrimUv[changeToType, TrimEffectShowIn.POS_START_X];
 		y0 = MainBackground.imgTrimUv[changeToType, TrimEffectShowIn.POS_START_Y];
 		x3 = MainBackground.imgTrimUv[changeToType, TrimEffectShowIn.POS_WIDTH] + x0;
 		y3 = MainBackground.imgTrimUv[changeToType, TrimEffectShowIn.POS_HEIGHT] + y0;
 
-		uvStartIndex = MainBackground.imgTrimUv[changeToType,TrimEffectShowIn.POS_ORA_TEXTURE_INDEX];
+		textureIndex = MainBackground.imgTrimUv[changeToType,TrimEffectShowIn.POS_ORA_TEXTURE_INDEX];
 		isWitch = !isWitch;
 		Mesh nowMe = isWitch ? mesh1 : mesh2;
-		if (uvStartIndex != nowTextureIndex) {
-			nowTextureIndex = (int)uvStartIndex;
+		if (textureIndex != nowTextureIndex) {
+			nowTextureIndex = (int)textureIndex;
 			GetComponent<Renderer>().sharedMaterials = new Material[]{myMaters[nowTextureIndex]};
 		}
 		vertices0.Set(x0 / 2048f, (2048-y3) / 2048f); 
