@@ -224,7 +224,6 @@ public class TrimEffectTran : MonoBehaviour {
 	bool judgeMoveToSpeed(){//速度，距离
 		float dis = moveToSpeed*Time.deltaTime;
 		transform.Translate (dis * xKeyToDis,  dis * yKeyToDis, 0);
-		float nowOn = 1-(endTime-Time.time)/cd;
 		float nowX = oldX - (oldX-endX) * (1-(endTime-Time.time)/cd);
 		float nowY = oldY - (oldY-endY) * (1-(endTime-Time.time)/cd);
 		transform.position = new Vector3(nowX,nowY,transform.position.z);
@@ -237,8 +236,6 @@ public class TrimEffectTran : MonoBehaviour {
 	bool judgeSecondBullet(){
 		if(Time.time >= endTime_bullet){
 			startJudgeSecondBullet = false;
-			float oldX = transform.localScale.x;
-			float oldY = transform.localScale.y;
 			bool oldNoNeedStop = noNeedStop;
 			setType(bulletSecondType,0,null);
 			SetChangeImgCd(changeImg_bullet);
@@ -249,7 +246,6 @@ public class TrimEffectTran : MonoBehaviour {
 			myMain.PlayAudio(36);
 			return true;
 		}else{
-			float nowOn = 1-(endTime_bullet-Time.time)/cd_bullet;
 			float nowX = oldX_bullet - (oldX_bullet-endX_bullet) * (1-(endTime_bullet-Time.time)/cd_bullet);
 			float nowY = oldY_bullet - (oldY_bullet-endY_bullet) * (1-(endTime_bullet-Time.time)/cd_bullet);
 			transform.position = new Vector3(nowX,nowY,transform.position.z);
@@ -265,7 +261,6 @@ public class TrimEffectTran : MonoBehaviour {
 	}
 
 	void judgeMoveToWhere(){
-		float nowOn = 1-(endTime-Time.time)/cd;
 		float nowX = oldX - (oldX-endX) * (1-(endTime-Time.time)/cd);
 		float nowY = oldY - (oldY-endY) * (1-(endTime-Time.time)/cd);
 		transform.position = new Vector3(nowX,nowY,transform.position.z);
