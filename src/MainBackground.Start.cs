@@ -417,8 +417,8 @@ public partial class MainBackground : MonoBehaviour
 		
 		// Monster entries are separated by ','. Empty pieces are dropped, so "a,,b," yields a and
 		// b in that order, and an empty string yields an empty list.
-		string werster = ReadPlayerPrefsStr (KEY_LEVEL_MONSTER + userStr [4], false);
-		string[] monsterZhe = werster.Split (',');
+		string monsterStr = ReadPlayerPrefsStr (KEY_LEVEL_MONSTER + userStr [4], false);
+		string[] monsterZhe = monsterStr.Split (',');
 		for (int i=0; i<monsterZhe.Length; i++) {
 			if (monsterZhe [i].Length > 0) {
 				nowLevelData.sordierLists.Add (monsterZhe [i]);	
@@ -505,10 +505,10 @@ public partial class MainBackground : MonoBehaviour
 			// -27.9, just in front of the hand at -28, before it is parented.
 			handUI = AddUIMainShow (300, 0, -28, getW_720(184), getH_1280(197), 5, 3);
 
-			TrimEffectTran kkkk = CreateOneTrimEffect (300, 0, 783, 3, null, false, 2.75f, false);
-			kkkk.transform.position = new Vector3 (300, 0, -27.9f);
-			kkkk.transform.parent = handUI.transform;
-			kkkk.SetChangeImgCd(0.088f);
+			TrimEffectTran handEffect = CreateOneTrimEffect (300, 0, 783, 3, null, false, 2.75f, false);
+			handEffect.transform.position = new Vector3 (300, 0, -27.9f);
+			handEffect.transform.parent = handUI.transform;
+			handEffect.SetChangeImgCd(0.088f);
 			// Each cover is two identical stacked pieces, with the second parented to the first,
 			// so the pair moves and toggles as one.
 			halfCover_teach = AddUIMainShow (0, 17, -25, 24, 16, 158, 0);
@@ -557,9 +557,9 @@ public partial class MainBackground : MonoBehaviour
 			heiUp_main.SetMoveToWhere (0, 24 - getH_1280 (285), 0.7f, false);
 			startShowSpecialWord ();
 			heiDown_main = AddUIMainShow (18, 24 - getH_1280 (830), -38.6f, 18, getH_1280 (520), 116, 0);
-			GameObject tttt = AddTextPrefab (-8, 24 - getH_1280 (1090), -38.7f, 0.5f, 0.5f, string.Empty, 1, 1, 1);
-			tttt.transform.parent = heiBack_main.transform;
-			word_main = tttt.GetComponent ("TextMesh") as TextMesh;
+			GameObject mainWordObject = AddTextPrefab (-8, 24 - getH_1280 (1090), -38.7f, 0.5f, 0.5f, string.Empty, 1, 1, 1);
+			mainWordObject.transform.parent = heiBack_main.transform;
+			word_main = mainWordObject.GetComponent ("TextMesh") as TextMesh;
 			word_main.anchor = TextAnchor.UpperLeft;
 			word_main.alignment = TextAlignment.Left;
 			word_main.text = string.Empty;
@@ -579,9 +579,9 @@ public partial class MainBackground : MonoBehaviour
 		headShow_myTalk.transform.parent=back_myTalk.transform;
 		headShow_myTalk.SetFaceLeft(false);
 		
-		GameObject tttt22 = AddTextPrefab (-2.5f, 13.5f, -38.7f, HT_UI_MAIN.wordPix_x, HT_UI_MAIN.wordPix_y, string.Empty, 1, 0.9647059f, 0.5176471f);
-		tttt22.transform.parent = back_myTalk.transform;
-		word_myTalk = tttt22.GetComponent ("TextMesh") as TextMesh;
+		GameObject talkWordObject = AddTextPrefab (-2.5f, 13.5f, -38.7f, HT_UI_MAIN.wordPix_x, HT_UI_MAIN.wordPix_y, string.Empty, 1, 0.9647059f, 0.5176471f);
+		talkWordObject.transform.parent = back_myTalk.transform;
+		word_myTalk = talkWordObject.GetComponent ("TextMesh") as TextMesh;
 		word_myTalk.anchor = TextAnchor.UpperLeft;
 		word_myTalk.alignment = TextAlignment.Left;
 		word_myTalk.lineSpacing = HT_UI_MAIN.wordLengthPix;
