@@ -175,7 +175,7 @@ public partial class MainBackground : MonoBehaviour
 		// Both goal rows come from one loop. number_1_cover uses slots i and i+2, so it needs at
 		// least four entries, and the i+2 readout starts hidden.
 		for (int i=0; i<2; i++) {
-			targetUI = AddUIMainShow (0 - getW_720 (150), tempYPosition + getH_1280 (50) - i * getH_1280 (65), -31, getW_720 (59), getH_1280 (59), END_STAR_TYPE_DELETE_HONG, 0);
+			targetUI = AddUIMainShow (0 - getW_720 (150), tempYPosition + getH_1280 (50) - i * getH_1280 (65), -31, getW_720 (59), getH_1280 (59), 14, 0);
 			targetUI.transform.parent = startCoverBack.transform;
 			// Each icon is parented to its own frame rather than to the cover, so it follows that
 			// frame.
@@ -210,7 +210,7 @@ public partial class MainBackground : MonoBehaviour
 		targetUI = AddUIMainShow (0, tempYPosition - getH_1280 (14), -31, getW_720 (181), getH_1280 (39), 228, 0);
 		targetUI.transform.parent = startCoverBack_new.transform;
 		for (int i=0; i<2; i++) {
-			targetUI = AddUIMainShow (0 - getW_720 (221), tempYPosition - getH_1280 (172) - i * getH_1280 (90), -31, getW_720 (59), getH_1280 (59), END_STAR_TYPE_DELETE_HONG, 0);
+			targetUI = AddUIMainShow (0 - getW_720 (221), tempYPosition - getH_1280 (172) - i * getH_1280 (90), -31, getW_720 (59), getH_1280 (59), 14, 0);
 			targetUI.transform.parent = startCoverBack_new.transform;
 			showLog_cover_new [i] = AddUIMainShow (0 - getW_720 (221), tempYPosition - getH_1280 (172) - i * getH_1280 (90), -31.1f, getW_720 (59), getH_1280 (59), 73 + i, 0);
 			showLog_cover_new [i].transform.parent = targetUI.transform;
@@ -230,7 +230,7 @@ public partial class MainBackground : MonoBehaviour
 		comboxTimes_back = AddUIMainShow (3 + getW (-26), 14, -13, 1, 1, 7, 0);
 		comboxTimes_back.transform.parent = comboxShow.transform;
 		comboxTimes_back.SetOldZoomScale ();
-		comboxTimes = CreateNumberShowCon (3 + getW (-26), 14, -14, 1.5f, 1.5f, END_STAR_TYPE_DELETE_LAN, 2);
+		comboxTimes = CreateNumberShowCon (3 + getW (-26), 14, -14, 1.5f, 1.5f, 12, 2);
 		comboxTimes.SetParent (comboxTimes_back.transform);
 		comboxTimes.notShowZero = true;
 		comboxTimes.SetNumber (1);
@@ -246,13 +246,13 @@ public partial class MainBackground : MonoBehaviour
 		comboxShow.transform.position=new Vector3(-3,7,-22);
 
 		
-		chooseSoldierBack_1 = AddUIMainShow (0, 10.575f, -20.1f, 18, 5.7f, END_STAR_TYPE_DELETE_HEART, 0);
+		chooseSoldierBack_1 = AddUIMainShow (0, 10.575f, -20.1f, 18, 5.7f, 11, 0);
 		backShow = AddUIMainShow (0, 24 - getH_1280 (91) / 2, -5, getW_720 (720), getH_1280 (91), 147, 0);
 		// For each goal i, every element is shifted by i * getW_720(86) in x and parented to
 		// background_condition[i]. time_condition uses slots i, i+2 and i+4, so it needs six
 		// entries.
 		for (int i=0; i<2; i++) {
-			background_condition [i] = AddUIMainShow (getW_720 (250) - 9 + i * getW_720 (86), 24 - getH_1280 (24), -6, getW_720 (59), getH_1280 (59), END_STAR_TYPE_DELETE_HONG, 0);
+			background_condition [i] = AddUIMainShow (getW_720 (250) - 9 + i * getW_720 (86), 24 - getH_1280 (24), -6, getW_720 (59), getH_1280 (59), 14, 0);
 			targetUI = AddUIMainShow (getW_720 (250) - 9 + i * getW_720 (86), 24 - getH_1280 (50), -6.1f, getW_720 (63), getH_1280 (30), 146, 0);
 			targetUI.transform.parent = background_condition [i].transform;
 			log_condition [i] = AddUIMainShow (getW_720 (250) - 9 + i * getW_720 (86), 24 - getH_1280 (24), -6.1f, getW_720 (59), getH_1280 (59), 73 + i, 0);
@@ -270,7 +270,7 @@ public partial class MainBackground : MonoBehaviour
 			time_condition [i + 2] = CreateNumberShowCon (getW_720 (269) - 9 + i * getW_720 (86), 24 - getH_1280 (50), -6.2f, getW_720 (33), getH_1280 (18), 17, 2);
 			time_condition [i + 2].SetParent (background_condition [i].transform);
 			time_condition [i + 2].SetNumber (i);
-			time_condition [i + 4] = CreateNumberShowCon (getW_720 (250) - 9 + i * getW_720 (86), 24 - getH_1280 (50), -6.2f, getW_720 (18), getH_1280 (20), END_STAR_TYPE_DELETE_HONG, 1);
+			time_condition [i + 4] = CreateNumberShowCon (getW_720 (250) - 9 + i * getW_720 (86), 24 - getH_1280 (50), -6.2f, getW_720 (18), getH_1280 (20), 14, 1);
 			time_condition [i + 4].SetParent (background_condition [i].transform);
 			time_condition [i + 4].SetNumber (2);
 		}
@@ -300,7 +300,7 @@ public partial class MainBackground : MonoBehaviour
 		toolHint_hammer.transform.parent = toolsButton [1].transform;
 		toolHint_hammer.gameObject.SetActive (false);
 
-		AddUIMainShow (8.5f, 23.35f, -10.1f, EditUnityUI.getW (59), EditUnityUI.getH (59), END_STAR_TYPE_DELETE_HONG, 0);
+		AddUIMainShow (8.5f, 23.35f, -10.1f, EditUnityUI.getW (59), EditUnityUI.getH (59), 14, 0);
 		AddUIMainShow (8.5f, 23.35f, -10.2f, EditUnityUI.getW (59), EditUnityUI.getH (59), 70, 0);
 		
 		bossStar = AddUIMainShow (7.75f, 23.35f, -10.3f, getW_720 (33), getH_1280 (30), 75, 0);
@@ -316,10 +316,10 @@ public partial class MainBackground : MonoBehaviour
 		{
 			chooseSoldierShow[i]=CreateOneTrimEffect (-100, -100, 689, 3, null, false, 2f, true);
 			chooseSoldierBottom[i] = CreateOneTrimEffect (-100, -100, 681, 3, null, false, 5f, true);
-			attackNumberShows [i] = CreateNumberShowCon (middleButtonPosition[i*2], middleButtonPosition[i*2+1] - 0.7f, -11, 4, 1, END_STAR_TYPE_DELETE_LV, 6);
+			attackNumberShows [i] = CreateNumberShowCon (middleButtonPosition[i*2], middleButtonPosition[i*2+1] - 0.7f, -11, 4, 1, 13, 6);
 			attackNumberShows [i].notShowZero = true;
 			attackNumberShows [i].setActive (false);
-			monster2times[i] = CreateNumberShowCon (-300, -300, 11, 2, 3, END_STAR_TYPE_DELETE_LV, 1);
+			monster2times[i] = CreateNumberShowCon (-300, -300, 11, 2, 3, 13, 1);
 		}
 		
 		deleteCountShow = CreateNumberShowCon (-6, 10, -20, 4, 1.5f, 7, 2);
@@ -571,7 +571,7 @@ public partial class MainBackground : MonoBehaviour
 
 		back_myTalk = AddUIMainShow (0, 11.5f, -38, getW_720(720), getH_1280(216), 129, 0);
 		back_myTalk.SetFaceLeft (false);
-		continue_myTalk = AddUIMainShow(7,CHOOSE_SOLDIER_CENTER_Y,-38.1f,getW(95),getH(25),114,0);
+		continue_myTalk = AddUIMainShow(7,9.5f,-38.1f,getW(95),getH(25),114,0);
 		continue_myTalk.transform.parent=back_myTalk.transform;
 		continue_myTalk.SetFaceLeft(true);
 		
