@@ -397,7 +397,7 @@ public partial class MainBackground : MonoBehaviour {
 			touchIndex_y_teach = 5;
 			nowNeedTouch();
 			
-		}else if(teachIndex_teach==END_STAR_TYPE_DELETE_HEART){
+		}else if(teachIndex_teach==11){
 		//第6条对话
 			reSetHighType();
 			nowNeedTouch(false);
@@ -410,7 +410,7 @@ public partial class MainBackground : MonoBehaviour {
 			
 			startWordInex_myTakl = 0;
 			nowTalk();
-		}else if(teachIndex_teach == END_STAR_TYPE_DELETE_LAN){
+		}else if(teachIndex_teach == 12){
 			//3-8
 			reSetHighType();
 			getOneHigh(0);
@@ -433,7 +433,7 @@ public partial class MainBackground : MonoBehaviour {
 			touchIndex_x_teach = 8;
 			touchIndex_y_teach = 5;
 			nowNeedTouch();
-		}else if(teachIndex_teach == END_STAR_TYPE_DELETE_LV){
+		}else if(teachIndex_teach == 13){
 		//第7条对话
 			reSetHighType();
 			nowNeedTouch(false);
@@ -446,7 +446,7 @@ public partial class MainBackground : MonoBehaviour {
 			
 			startWordInex_myTakl = 0;
 			nowTalk();
-		}else if(teachIndex_teach == END_STAR_TYPE_DELETE_HONG){
+		}else if(teachIndex_teach == 14){
 		//3-2
 			reSetHighType();
 			getOneHigh(1);
@@ -467,7 +467,7 @@ public partial class MainBackground : MonoBehaviour {
 			// column 0, row 1.
 			chooseSoldierCount[1] = 80;
 			nowNeedTouch();
-		}else if(teachIndex_teach == END_STAR_TYPE_DELETE_BAI){
+		}else if(teachIndex_teach == 15){
 		//不允许触摸,点出白色怪物
 			reSetHighType();
 			nowNeedTouch(false);
@@ -667,9 +667,9 @@ public partial class MainBackground : MonoBehaviour {
 			SetTeachCover(1);
 			canTouchType_teach = 8;
 			isDoNextTalk_teach = false;
-			// Uses the constant END_STAR_TYPE_DELETE_HEART as the talk key suffix, so this
+			// Uses 11 as the talk key suffix, so this
 			// dialogue line is stored under that number.
-			startTalkIndex_myTalk = END_STAR_TYPE_DELETE_HEART;
+			startTalkIndex_myTalk = 11;
 
 			startWordInex_myTakl = 0;
 			nowTalk();
