@@ -677,7 +677,7 @@ public partial class MainBackground : MonoBehaviour
 				//----播放粒子效果
 				TrimEffectTran showTrimNew = CreateOneTrimEffect (star_condition [i].transform.position.x, star_condition [i].transform.position.y, 797, 0, null, false, getH_1280 (38f), false);
 				showTrimNew.SetChangeImgCd (0.088f);
-				PlayAudio (END_STAR_TYPE_DELETE_BAI);
+				PlayAudio (15);
 			}
 		}
 	}
@@ -693,12 +693,12 @@ public partial class MainBackground : MonoBehaviour
 		}
 		// Multiplier for colours 0 to 2 (red, yellow, blue feed monsters 1 to 3). It is 0 if no
 		// tiles of that colour were cleared. Otherwise it is (1 + random 0 to
-		// END_STAR_TYPE_DELETE_HEART-1 over 100), times 1.4 on a 1-in-100 roll, times (1 + 0.1 per
+		// 10 over 100), times 1.4 on a 1-in-100 roll, times (1 + 0.1 per
 		// tile), times (1 + 0.2 per otherAddTimes_beDelete). For example, 5 red tiles with 1
 		// extra, no random bonus and no roll gives 1 × 1.5 × 1.2 = 1.8.
-		attackNumber [0] = (count_beDelete_red > 0 ? 1 : 0) * ((UnityEngine.Random.Range (0, END_STAR_TYPE_DELETE_HEART) / 100f + 1) * (UnityEngine.Random.Range (0, 100) == 0 ? 1.4f : 1) * (1 + count_beDelete_red * 0.1f) * (1 + otherAddTimes_beDelete * 0.2f));
-		attackNumber [1] = (count_beDelete_yellow > 0 ? 1 : 0) * ((UnityEngine.Random.Range (0, END_STAR_TYPE_DELETE_HEART) / 100f + 1) * (UnityEngine.Random.Range (0, 100) == 0 ? 1.4f : 1) * (1 + count_beDelete_yellow * 0.1f) * (1 + otherAddTimes_beDelete * 0.2f));
-		attackNumber [2] = (count_beDelete_blue > 0 ? 1 : 0) * ((UnityEngine.Random.Range (0, END_STAR_TYPE_DELETE_HEART) / 100f + 1) * (UnityEngine.Random.Range (0, 100) == 0 ? 1.4f : 1) * (1 + count_beDelete_blue * 0.1f) * (1 + otherAddTimes_beDelete * 0.2f));
+		attackNumber [0] = (count_beDelete_red > 0 ? 1 : 0) * ((UnityEngine.Random.Range (0, 11) / 100f + 1) * (UnityEngine.Random.Range (0, 100) == 0 ? 1.4f : 1) * (1 + count_beDelete_red * 0.1f) * (1 + otherAddTimes_beDelete * 0.2f));
+		attackNumber [1] = (count_beDelete_yellow > 0 ? 1 : 0) * ((UnityEngine.Random.Range (0, 11) / 100f + 1) * (UnityEngine.Random.Range (0, 100) == 0 ? 1.4f : 1) * (1 + count_beDelete_yellow * 0.1f) * (1 + otherAddTimes_beDelete * 0.2f));
+		attackNumber [2] = (count_beDelete_blue > 0 ? 1 : 0) * ((UnityEngine.Random.Range (0, 11) / 100f + 1) * (UnityEngine.Random.Range (0, 100) == 0 ? 1.4f : 1) * (1 + count_beDelete_blue * 0.1f) * (1 + otherAddTimes_beDelete * 0.2f));
 		// Pink uses a flat rate with no random part: 0.1 for the first tile plus 0.05 for each
 		// further tile. 3 pink with no extras gives 0.2. This value is not turned into a shown
 		// number here.
