@@ -594,7 +594,6 @@ public partial class MainBackground : MonoBehaviour
 		// the target. Remaining counts are clamped at 0.
 		for (int i = 0; i < 2; i++) {
 			bool isFinish = false;
-			UIMainShow showStar = null;
 			if (endType [i] == 2) {
 				number_condition [i].SetNumber (endDataTag [i] - endData [i] < 0 ? 0 : endDataTag [i] - endData [i], false);
 				if (endData [i] > endDataTag [i]) {
@@ -611,7 +610,6 @@ public partial class MainBackground : MonoBehaviour
 					// completed goal don't replay it.
 					if (star_condition [i].type != 8) {
 						isFinish = true;
-						showStar = star_condition [i];
 					}
 					star_condition [i].setType (8);
 				} else {
@@ -623,7 +621,6 @@ public partial class MainBackground : MonoBehaviour
 				if (endData [i] >= endDataTag [i]) {
 					if (star_condition [i].type != 8) {
 						isFinish = true;
-						showStar = star_condition [i];
 					}
 					star_condition [i].setType (8);
 				} else {
@@ -634,7 +631,6 @@ public partial class MainBackground : MonoBehaviour
 				if (endData [i] >= endDataTag [i]) {
 					if (star_condition [i].type != 8) {
 						isFinish = true;
-						showStar = star_condition [i];
 					}
 					star_condition [i].setType (8);
 				} else {
@@ -645,7 +641,6 @@ public partial class MainBackground : MonoBehaviour
 				if (endData [i] >= endDataTag [i]) {
 					if (star_condition [i].type != 8) {
 						isFinish = true;
-						showStar = star_condition [i];
 					}
 					star_condition [i].setType (8);
 				} else {
@@ -666,7 +661,6 @@ public partial class MainBackground : MonoBehaviour
 				if (endData [i] >= endDataTag [i]) {
 					if (star_condition [i].type != 8) {
 						isFinish = true;
-						showStar = star_condition [i];
 					}
 					star_condition [i].setType (8);
 				} else {
