@@ -258,21 +258,21 @@ public partial class MainBackground : MonoBehaviour {
 		}else{
 			// The first pass reads only keys 400 and 318, so missing cells are known before any
 			// piece is created and get no piece.
-			string[] one_level_data_260 = null;
-			one_level_data_260 = temp_data[0].Split(',');
-			int key_260=0;
+			string[] one_level_data = null;
+			one_level_data = temp_data[0].Split(',');
+			int cellIndex=0;
 			for(int i=0;i<temp_data.Length;i++){
-				one_level_data_260 = temp_data[i].Split(',');
-				if(one_level_data_260[0].Equals("400")){
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
-						doNotHaveTd[key_260/tdBoardHeight,key_260%tdBoardHeight] = 1;
+				one_level_data = temp_data[i].Split(',');
+				if(one_level_data[0].Equals("400")){
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
+						doNotHaveTd[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] = 1;
 					}
-				}else if(one_level_data_260[0].Equals("318")){
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
+				}else if(one_level_data[0].Equals("318")){
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
 						// A fog value of 3 means three oneGameTime calls before it clears.
-						tdBoardFog[key_260/tdBoardHeight,key_260%tdBoardHeight] = 3;
+						tdBoardFog[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] = 3;
 					}
 				}
 			}
@@ -297,66 +297,66 @@ public partial class MainBackground : MonoBehaviour {
 			int keyType = 0;
 			// The second pass applies piece types and floor layers to the pieces now on the board.
 			for(int i=0;i<temp_data.Length;i++){
-				one_level_data_260 = temp_data[i].Split(',');
-				keyType = int.Parse(one_level_data_260[0]);
+				one_level_data = temp_data[i].Split(',');
+				keyType = int.Parse(one_level_data[0]);
 				// Keys above 10000 pack two values. For example, 310005 gives tempTrim =
 				// 310005%1000 = 5 as the piece type and keyType = 310 as the upper floor type.
 				if(keyType > 10000){
 					// % 表示消除底层，/  表示消除层数
 					int tempTrim = keyType%1000;
 					keyType = keyType/1000;
-					for(int j=1;j<one_level_data_260.Length;j++){
+					for(int j=1;j<one_level_data.Length;j++){
 						
-						key_260 = int.Parse(one_level_data_260[j]);
+						cellIndex = int.Parse(one_level_data[j]);
 						// The null check skips cells that hold no piece.
-						if(tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight] != null){
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setType(tempTrim); 
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setUpFloorType(keyType);
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].MoveTo(key_260/tdBoardHeight,key_260%tdBoardHeight); 
+						if(tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] != null){
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].setType(tempTrim); 
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].setUpFloorType(keyType);
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].MoveTo(cellIndex/tdBoardHeight,cellIndex%tdBoardHeight); 
 						}
 					}
 				}else if(keyType >= 309 && keyType <= 311){
 					// Keys 309 to 311 set only the upper floor and keep the random piece type.
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
-						if(tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight] != null){
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setUpFloorType(keyType); 
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].MoveTo(key_260/tdBoardHeight,key_260%tdBoardHeight); 
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
+						if(tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] != null){
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].setUpFloorType(keyType); 
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].MoveTo(cellIndex/tdBoardHeight,cellIndex%tdBoardHeight); 
 						}
 					}					
 				}else if(keyType >= 312 && keyType <= 313){
 					// Keys 312 and 313 set the piece type and fix the upper floor at 1.
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
-						if(tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight] != null){
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setType( keyType); 
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setUpFloorType( 1); 
-							tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].MoveTo(key_260/tdBoardHeight,key_260%tdBoardHeight); 
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
+						if(tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] != null){
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].setType( keyType); 
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].setUpFloorType( 1); 
+							tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].MoveTo(cellIndex/tdBoardHeight,cellIndex%tdBoardHeight); 
 						}
 					}					
 				}else if(keyType == 318){
 					// Fog set again from the same entries; the value stays 3.
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
-						tdBoardFog[key_260/tdBoardHeight,key_260%tdBoardHeight] = 3;
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
+						tdBoardFog[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] = 3;
 					}
 					
 				}else if(keyType == 319){
 					// Marks the cell missing after creation, returns its piece to myMap and nulls
 					// the slot. Later entries for that cell then meet a null slot.
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
-						doNotHaveTd[key_260/tdBoardHeight,key_260%tdBoardHeight] = 1;
-						myMap.RecycleTd(tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight]);
-						tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight] = null;
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
+						doNotHaveTd[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] = 1;
+						myMap.RecycleTd(tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight]);
+						tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight] = null;
 					}
 				}else if(keyType != 400){
 					// Any other key but 400 (missing cells, done in the first pass) is a plain piece
 					// type. There is no null check, so every listed cell must hold a piece.
-					for(int j=1;j<one_level_data_260.Length;j++){
-						key_260 = int.Parse(one_level_data_260[j]);
-						tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].setType(keyType); 
-						tdBoard[key_260/tdBoardHeight,key_260%tdBoardHeight].MoveTo(key_260/tdBoardHeight,key_260%tdBoardHeight); 
+					for(int j=1;j<one_level_data.Length;j++){
+						cellIndex = int.Parse(one_level_data[j]);
+						tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].setType(keyType); 
+						tdBoard[cellIndex/tdBoardHeight,cellIndex%tdBoardHeight].MoveTo(cellIndex/tdBoardHeight,cellIndex%tdBoardHeight); 
 					}
 				}
 			}
