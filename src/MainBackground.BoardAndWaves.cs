@@ -443,13 +443,13 @@ public partial class MainBackground : MonoBehaviour {
 			}
 		}
 		
-		Monster nk = null;
+		Monster monster = null;
 		for (int i=0; i<monsterLists.Length; i++)
 		{
 			if(monsterLists[i] != null)
 			{
-				nk = monsterLists[i];
-				nk.SetMoveToWitchPosition();
+				monster = monsterLists[i];
+				monster.SetMoveToWitchPosition();
 			}
 		}
 	}
@@ -518,9 +518,9 @@ public partial class MainBackground : MonoBehaviour {
 			// CreateMonster.
 			int realSoldierTemp = UnityEngine.Random.Range(0,realSoldierType.Length);
 			
-			Monster nk2 = CreateMonster(0,0,0,int.Parse(realSoldierType[realSoldierTemp])+10,0,howTo,0,1,false);
+			Monster otherMonster = CreateMonster(0,0,0,int.Parse(realSoldierType[realSoldierTemp])+10,0,howTo,0,1,false);
 			
-			nk2.transform.localScale= new Vector3(1.5f,1.5f,1);
+			otherMonster.transform.localScale= new Vector3(1.5f,1.5f,1);
 			if(smallSoldierData[i+2].Equals("1")){
 				isHaveBigMan = true;
 			}
@@ -528,19 +528,19 @@ public partial class MainBackground : MonoBehaviour {
 			// The wave's total blood is the denominator that AttackBossBlood uses.
 			otherMonsterAllBlood += int.Parse(smallSoldierData[i+4]);
 
-			nk2.SetMonsterSomeData(int.Parse(smallSoldierData[i+4]),int.Parse(smallSoldierData[i+5]),int.Parse(smallSoldierData[i+6]),int.Parse(smallSoldierData[i+3]),smallSoldierData[i+2].Equals("1"));
-			monsterLists_2[i/7] = nk2;
+			otherMonster.SetMonsterSomeData(int.Parse(smallSoldierData[i+4]),int.Parse(smallSoldierData[i+5]),int.Parse(smallSoldierData[i+6]),int.Parse(smallSoldierData[i+3]),smallSoldierData[i+2].Equals("1"));
+			monsterLists_2[i/7] = otherMonster;
 			
 			// The attack counter sits above-left of the enemy and is parented to it, so it follows
 			// the enemy's moves.
-			monster2times[i/7].ChangePosition(nk2.transform.position.x-1.8f,nk2.transform.position.y+3f);
+			monster2times[i/7].ChangePosition(otherMonster.transform.position.x-1.8f,otherMonster.transform.position.y+3f);
 			
-			monster2times[i/7].SetParent(nk2.transform );
+			monster2times[i/7].SetParent(otherMonster.transform );
 			
-			if(nk2.attackTimes == 0){
+			if(otherMonster.attackTimes == 0){
 				monster2times[i/7].setActive(false);
 			}else{
-				monster2times[i/7].SetNumber(nk2.attackTimes,false);
+				monster2times[i/7].SetNumber(otherMonster.attackTimes,false);
 			}
 		}
 		
