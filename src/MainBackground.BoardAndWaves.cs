@@ -689,14 +689,14 @@ public partial class MainBackground : MonoBehaviour {
 		}
 		
 		//另外因为购买了新宠物故重新读取宠物数值
-		int[] temp_da_ta = new int[24];
+		int[] temp_data = new int[24];
 		// 24 values are 8 pets times 3 stats, each equal to base + level*growth. A base of 100,
 		// growth of 10 and level 2 give 120.
 		int[] temp_grow_data = new int[24];
-		InitTheStr(KEY_PET_TEMP_DATA, "0", temp_da_ta);
+		InitTheStr(KEY_PET_TEMP_DATA, "0", temp_data);
 		InitTheStr(KEY_PET_TEMP_DATA_GROW, "0", temp_grow_data);
-		for(int i=0;i<temp_da_ta.Length;i++){
-			temp_da_ta[i] += petLevels[i/3] * temp_grow_data[i];
+		for(int i=0;i<temp_data.Length;i++){
+			temp_data[i] += petLevels[i/3] * temp_grow_data[i];
 		}
 
 		//依次创建
@@ -710,8 +710,8 @@ public partial class MainBackground : MonoBehaviour {
 
 				// Stats apply only if at least one is non-zero; otherwise the pet adds nothing to
 				// the shared blood total or petRecoverData.
-				if(temp_da_ta[one_colr_index*3] != 0 || temp_da_ta[one_colr_index*3+1] != 0 || temp_da_ta[one_colr_index*3+2] != 0){
-					skillMonster_1.SetMonsterSomeData(temp_da_ta[one_colr_index*3],temp_da_ta[one_colr_index*3+1],temp_da_ta[one_colr_index*3+2],0,false);
+				if(temp_data[one_colr_index*3] != 0 || temp_data[one_colr_index*3+1] != 0 || temp_data[one_colr_index*3+2] != 0){
+					skillMonster_1.SetMonsterSomeData(temp_data[one_colr_index*3],temp_data[one_colr_index*3+1],temp_data[one_colr_index*3+2],0,false);
 					monsterAllBlood += skillMonster_1.getAllBlood();
 					petRecoverData += skillMonster_1.defense;
 				}
@@ -725,8 +725,8 @@ public partial class MainBackground : MonoBehaviour {
 			{
 				skillMonster_2 = CreateMonster(0,3,0,one_colr_index,0,1,0,0,false);
 				skillMonster_2.colorType = 1;
-				if(temp_da_ta[one_colr_index*3] != 0 || temp_da_ta[one_colr_index*3+1] != 0 || temp_da_ta[one_colr_index*3+2] != 0){
-					skillMonster_2.SetMonsterSomeData(temp_da_ta[one_colr_index*3],temp_da_ta[one_colr_index*3+1],temp_da_ta[one_colr_index*3+2],0,false);
+				if(temp_data[one_colr_index*3] != 0 || temp_data[one_colr_index*3+1] != 0 || temp_data[one_colr_index*3+2] != 0){
+					skillMonster_2.SetMonsterSomeData(temp_data[one_colr_index*3],temp_data[one_colr_index*3+1],temp_data[one_colr_index*3+2],0,false);
 					monsterAllBlood += skillMonster_2.getAllBlood();
 					petRecoverData += skillMonster_2.defense;
 				}
@@ -741,8 +741,8 @@ public partial class MainBackground : MonoBehaviour {
 			{
 				skillMonster_3 = CreateMonster(0,3,0,one_colr_index,0,2,0,0,false);
 				skillMonster_3.colorType = 2;
-				if(temp_da_ta[one_colr_index*3] != 0 || temp_da_ta[one_colr_index*3+1] != 0 || temp_da_ta[one_colr_index*3+2] != 0){
-					skillMonster_3.SetMonsterSomeData(temp_da_ta[one_colr_index*3],temp_da_ta[one_colr_index*3+1],temp_da_ta[one_colr_index*3+2],0,false);
+				if(temp_data[one_colr_index*3] != 0 || temp_data[one_colr_index*3+1] != 0 || temp_data[one_colr_index*3+2] != 0){
+					skillMonster_3.SetMonsterSomeData(temp_data[one_colr_index*3],temp_data[one_colr_index*3+1],temp_data[one_colr_index*3+2],0,false);
 					monsterAllBlood += skillMonster_3.getAllBlood();
 					petRecoverData += skillMonster_3.defense;
 				}
