@@ -600,7 +600,7 @@ public partial class MainBackground : MonoBehaviour {
 				comboxTimes_back.setZoom(0.4f,2,2);
 				comboxTimes.SetNumber(comboxTimes.nowNum + 1 ,false);
 
-				TrimEffectTran te = CreateOneTrimEffect(comboxTimes_back.transform.position.x + (comboxTimes.nowNum<5?1:0.5f),comboxTimes_back.transform.position.y,(comboxTimes.nowNum<5?667:1133),0,null,false,(comboxTimes.nowNum<5?bossBloodPositionX:6.8f),true );
+				TrimEffectTran te = CreateOneTrimEffect(comboxTimes_back.transform.position.x + (comboxTimes.nowNum<5?1:0.5f),comboxTimes_back.transform.position.y,(comboxTimes.nowNum<5?667:1133),0,null,false,(comboxTimes.nowNum<5?4.2f:6.8f),true );
 				te.SetChangeImgCd(0.088f);
 			}
 		}
