@@ -128,7 +128,6 @@ public partial class MainBackground : MonoBehaviour {
 	/// its glyph type and number.
 	/// </summary>
 	private WordMoney CreateWoldMoneyPre(float x,float y,float z,float scalex,float scaley,int type,int number){
-		Vector3 worldMoneyPosition = new Vector3 (x, y, z);
 
 		WordMoney worldMoney = myMap.getNoUseWordMoney ();
 		worldMoney.transform.position = new Vector3 (x, y, z);
