@@ -202,7 +202,7 @@ public partial class MainBackground : MonoBehaviour {
 		tempNum = number;
 		for(int i = allLength - 1;i >=0 ;i--){
 			WordMoney worldMoney = CreateWoldMoneyPre(x - widthOne/2 + (i+0.5f)*widthOne, y,z, widthOne ,heightOne
-			                                          , i == 0 ? END_STAR_TYPE_DELETE_HONG : END_STAR_TYPE_DELETE_BAI
+			                                          , i == 0 ? 14 : 15
 			                                          , i == 0 ? 1:(tempNum % 10));
 			worldMoney.transform.parent = monsterBackground.transform;
 			worldMoney.setMove(0,2f,2f);
