@@ -47,9 +47,9 @@ public partial class MainBackground : MonoBehaviour {
 			// appears only when xScaleFloat is still at or above 0.5 and health is above zero, not
 			// when it reaches zero.
 			if(bossBloodShow.xScaleFloat >= 0.5f && bloodShow>0){
-				TrimEffectTran tet = CreateOneTrimEffect (bossBloodBack.transform.position.x, bossBloodBack.transform.position.y
+				TrimEffectTran warnEffect = CreateOneTrimEffect (bossBloodBack.transform.position.x, bossBloodBack.transform.position.y
 				                                          , 1101, 0, null,false,getH_1280(60),false);
-				tet.showTimes = 1;
+				warnEffect.showTimes = 1;
 			}
 		} else {
 			bossBloodShow.justChangeType(10,0);
@@ -75,12 +75,12 @@ public partial class MainBackground : MonoBehaviour {
 		if (bloodShow < 0.15f) {
 			petBloodShow[monsterIndex].justChangeType(1,3);
 			if(petBloodShow[monsterIndex].xScaleFloat >= 0.15f && bloodShow>0){
-				TrimEffectTran tet = CreateOneTrimEffect (petBloodBack.transform.position.x, petBloodBack.transform.position.y
+				TrimEffectTran warnEffect = CreateOneTrimEffect (petBloodBack.transform.position.x, petBloodBack.transform.position.y
 				                                          , 1109, 0, null,false,getH_1280(48),false);
 				// The warning effect is pulled to z -20.4 in place of the -15 that
 				// CreateOneTrimEffect gives it, and it also plays sound 19 once.
-				tet.transform.position = new Vector3(tet.transform.position.x,tet.transform.position.y,-20.4f);
-				tet.showTimes = 1;
+				warnEffect.transform.position = new Vector3(warnEffect.transform.position.x,warnEffect.transform.position.y,-20.4f);
+				warnEffect.showTimes = 1;
 				PlayAudioAgain(19);
 			}
 		} else {
