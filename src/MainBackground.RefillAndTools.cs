@@ -66,52 +66,52 @@ public partial class MainBackground : MonoBehaviour
         {
             return;
         }
-        // ic marks a column that has already given up a piece diagonally in this pass, so each
+        // columnSlid marks a column that has already given up a piece diagonally in this pass, so each
         // column loses at most one piece sideways per call.
-        bool[] ic = new bool[tdBoardWidth];
-        for (int aa = 0; aa < tdBoardWidth; aa++)
+        bool[] columnSlid = new bool[tdBoardWidth];
+        for (int a = 0; a < tdBoardWidth; a++)
         {
-            for (int bb = tdBoardHeight - 2; bb >= 0; bb--)
+            for (int b = tdBoardHeight - 2; b >= 0; b--)
             {
-                if (ic[aa])
+                if (columnSlid[a])
                 {
                     continue;
                 }
-                if (tdBoard[aa, bb] != null && doNotHaveTd[aa, bb] == 0 && tdBoard[aa, bb].upFloorShowType == 0)
+                if (tdBoard[a, b] != null && doNotHaveTd[a, b] == 0 && tdBoard[a, b].upFloorShowType == 0)
                 {//can down fill
-                    index = tdBoard[aa, bb];
+                    index = tdBoard[a, b];
                     // The right-down cell is tried before the left-down one, and it must also pass
                     // isCanGo.
-                    if (bb < tdBoardHeight - 1 && aa < tdBoardWidth - 1 && doNotHaveTd[aa + 1, bb + 1] == 0 && tdBoard[aa + 1, bb + 1] == null && isCanGo(aa, bb, aa + 1, bb + 1))
+                    if (b < tdBoardHeight - 1 && a < tdBoardWidth - 1 && doNotHaveTd[a + 1, b + 1] == 0 && tdBoard[a + 1, b + 1] == null && isCanGo(a, b, a + 1, b + 1))
                     {//右下方
-                        tdBoard[aa + 1, bb + 1] = index;
-                        index.MoveTo(aa + 1, bb + 1);
-                        tdBoard[aa, bb] = null;
+                        tdBoard[a + 1, b + 1] = index;
+                        index.MoveTo(a + 1, b + 1);
+                        tdBoard[a, b] = null;
                         // After the slide, the unbroken stack of uncovered pieces above the
                         // vacated cell shifts down one row. The shift stops at the first blocked
                         // cell, empty cell or covered piece.
-                        int k = bb - 1;
-                        ic[aa] = true;
-                        for (; k >= 0 && doNotHaveTd[aa, k] == 0 && tdBoard[aa, k] != null && tdBoard[aa, k].upFloorShowType == 0; k--)
+                        int k = b - 1;
+                        columnSlid[a] = true;
+                        for (; k >= 0 && doNotHaveTd[a, k] == 0 && tdBoard[a, k] != null && tdBoard[a, k].upFloorShowType == 0; k--)
                         {
-                            tdBoard[aa, k + 1] = tdBoard[aa, k];
-                            tdBoard[aa, k].MoveTo(aa, k + 1);
-                            tdBoard[aa, k] = null;
+                            tdBoard[a, k + 1] = tdBoard[a, k];
+                            tdBoard[a, k].MoveTo(a, k + 1);
+                            tdBoard[a, k] = null;
                         }
                         continue;
                     }
-                    else if (bb < tdBoardHeight - 1 && aa > 0 && doNotHaveTd[aa - 1, bb + 1] == 0 && tdBoard[aa - 1, bb + 1] == null && isCanGo(aa, bb, aa - 1, bb + 1))
+                    else if (b < tdBoardHeight - 1 && a > 0 && doNotHaveTd[a - 1, b + 1] == 0 && tdBoard[a - 1, b + 1] == null && isCanGo(a, b, a - 1, b + 1))
                     {//左下方
-                        tdBoard[aa - 1, bb + 1] = index;
-                        index.MoveTo(aa - 1, bb + 1);
-                        tdBoard[aa, bb] = null;
-                        int k = bb - 1;
-                        ic[aa] = true;
-                        for (; k >= 0 && doNotHaveTd[aa, k] == 0 && tdBoard[aa, k] != null && tdBoard[aa, k].upFloorShowType == 0; k--)
+                        tdBoard[a - 1, b + 1] = index;
+                        index.MoveTo(a - 1, b + 1);
+                        tdBoard[a, b] = null;
+                        int k = b - 1;
+                        columnSlid[a] = true;
+                        for (; k >= 0 && doNotHaveTd[a, k] == 0 && tdBoard[a, k] != null && tdBoard[a, k].upFloorShowType == 0; k--)
                         {
-                            tdBoard[aa, k + 1] = tdBoard[aa, k];
-                            tdBoard[aa, k].MoveTo(aa, k + 1);
-                            tdBoard[aa, k] = null;
+                            tdBoard[a, k + 1] = tdBoard[a, k];
+                            tdBoard[a, k].MoveTo(a, k + 1);
+                            tdBoard[a, k] = null;
                         }
                         continue;
                     }
