@@ -338,17 +338,17 @@ public partial class MainBackground : MonoBehaviour
             b = 1;
             a = -1;
             TdCheckGroup st = null;
-            for (int qQ = 0; qQ < tdBoardWidth; qQ++)
+            for (int c = 0; c < tdBoardWidth; c++)
             {
-                if (doNotHaveTd[qQ, at] == 0)
+                if (doNotHaveTd[c, at] == 0)
                 {
-                    if (tdBoard[qQ, at] != null && tdBoard[qQ, at].type == a && tdBoard[qQ, at].upFloorShowType == 0)
+                    if (tdBoard[c, at] != null && tdBoard[c, at].type == a && tdBoard[c, at].upFloorShowType == 0)
                     {
                         b++;
                         if (b > 2)
                         {
                             st = null;
-                            for (int m = qQ; m > qQ - b; m--)
+                            for (int m = c; m > c - b; m--)
                             {
                                 if (tdBoard[m, at].checkGroup != null)
                                 {
@@ -379,14 +379,14 @@ public partial class MainBackground : MonoBehaviour
                     {
                         b = 1;
                     }
-                    if (tdBoard[qQ, at] == null)
+                    if (tdBoard[c, at] == null)
                     {
                         a = -1;
                         continue;
                     }
-                    a = tdBoard[qQ, at].type;
+                    a = tdBoard[c, at].type;
 
-                    if (tdBoard[qQ, at].upFloorShowType > 0)
+                    if (tdBoard[c, at].upFloorShowType > 0)
                     {
                         a = -1;
                     }
