@@ -584,10 +584,10 @@ public partial class MainBackground : MonoBehaviour
         else
         {
             showProcessPanelTime = Time.time + 2.3f;
-            TrimEffectTran tttm = CreateOneTrimEffect(bossStar.transform.position.x, bossStar.transform.position.y,
+            TrimEffectTran starEffect = CreateOneTrimEffect(bossStar.transform.position.x, bossStar.transform.position.y,
                                                                                                                                                            797, 0, null, false, getH_1280(38), false);
             PlayAudio(END_STAR_TYPE_DELETE_BAI);
-            tttm.SetChangeImgCd(0.088f);
+            starEffect.SetChangeImgCd(0.088f);
             bossStar.setType(8);
             PlayAudio(21);
         }
@@ -735,10 +735,10 @@ public partial class MainBackground : MonoBehaviour
                 updateToolBombShow();
                 // The button effect reads toolButtonShowPosition entries 4 and 5 as x and y, then
                 // moves to z -22.
-                TrimEffectTran bbt = CreateOneTrimEffect(toolButtonShowPosition[4], toolButtonShowPosition[4 + 1], 675,
+                TrimEffectTran toolEffect = CreateOneTrimEffect(toolButtonShowPosition[4], toolButtonShowPosition[4 + 1], 675,
                                                                                                                                                 0, null, false, getH_1280(90), true);
-                bbt.SetChangeImgCd(0.088f);
-                bbt.transform.position = new Vector3(bbt.transform.position.x, bbt.transform.position.y, -22);
+                toolEffect.SetChangeImgCd(0.088f);
+                toolEffect.transform.position = new Vector3(toolEffect.transform.position.x, toolEffect.transform.position.y, -22);
                 PlayAudioAgain(16);
                 for (int c = 0; c < tdBoardWidth; c++)
                 {
@@ -747,10 +747,10 @@ public partial class MainBackground : MonoBehaviour
                         if (doNotHaveTd[c, g] == 0 && tdBoard[c, g] != null && tdBoard[c, g].type < 6 && tdBoard[c, g].upFloorShowType == 0)
                         {
                             tdBoard[c, g].setType(Random.Range(0, 4));
-                            TrimEffectTran ers = CreateOneTrimEffect(tdBoard[c, g].transform.position.x + 0.1f,
+                            TrimEffectTran changeEffect = CreateOneTrimEffect(tdBoard[c, g].transform.position.x + 0.1f,
                                                                                                                                     tdBoard[c, g].transform.position.y - 0.2f,
                                                                                                                                     670, 0, null, false, 6f, true);
-                            ers.SetChangeImgCd(0.133f);
+                            changeEffect.SetChangeImgCd(0.133f);
                         }
                     }
                 }
@@ -772,13 +772,13 @@ public partial class MainBackground : MonoBehaviour
                 updateToolBombShow();
                 monsterNowBlood = monsterAllBlood;
                 SetPetBlood(1, 0, null);
-                TrimEffectTran bbt = CreateOneTrimEffect(toolButtonShowPosition[4 * 1 + 2], toolButtonShowPosition[4 * 1 + 3], 675,
+                TrimEffectTran toolEffect = CreateOneTrimEffect(toolButtonShowPosition[4 * 1 + 2], toolButtonShowPosition[4 * 1 + 3], 675,
                                                                                                                                                 0, null, false, getH_1280(90), true);
-                bbt.SetChangeImgCd(0.088f);
-                bbt.transform.position = new Vector3(bbt.transform.position.x, bbt.transform.position.y, -22);
-                bbt = CreateOneTrimEffect(1.75f, 9.85f, 647, 0, null, false, 2.5f, false);
-                bbt.SetChangeImgCd(0.088f);
-                bbt.transform.position = new Vector3(bbt.transform.position.x, bbt.transform.position.y, -22);
+                toolEffect.SetChangeImgCd(0.088f);
+                toolEffect.transform.position = new Vector3(toolEffect.transform.position.x, toolEffect.transform.position.y, -22);
+                toolEffect = CreateOneTrimEffect(1.75f, 9.85f, 647, 0, null, false, 2.5f, false);
+                toolEffect.SetChangeImgCd(0.088f);
+                toolEffect.transform.position = new Vector3(toolEffect.transform.position.x, toolEffect.transform.position.y, -22);
                 petBloodShow[0].gameObject.SetActive(false);
                 petBloodShowTime = Time.time + 0.792f;
                 PlayAudioAgain(5);
