@@ -586,7 +586,7 @@ public partial class MainBackground : MonoBehaviour
             showProcessPanelTime = Time.time + 2.3f;
             TrimEffectTran starEffect = CreateOneTrimEffect(bossStar.transform.position.x, bossStar.transform.position.y,
                                                                                                                                                            797, 0, null, false, getH_1280(38), false);
-            PlayAudio(END_STAR_TYPE_DELETE_BAI);
+            PlayAudio(15);
             starEffect.SetChangeImgCd(0.088f);
             bossStar.setType(8);
             PlayAudio(21);
