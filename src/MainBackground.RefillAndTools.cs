@@ -510,18 +510,18 @@ public partial class MainBackground : MonoBehaviour
     public void judgeSucc()
     {
         //判断通关的情况
-        bool ax = false;
+        bool havePet = false;
         // No live entry left in monsterLists means the fight is lost (nowWinState 2). This check
         // runs before nowWinState is read.
         for (int at = 0; at < monsterLists.Length; at++)
         {
             if (monsterLists[at] != null)
             {
-                ax = true;
+                havePet = true;
                 break;
             }
         }
-        if (!ax)
+        if (!havePet)
         {
             nowWinState = 2;
         }
