@@ -541,7 +541,6 @@ public partial class MainBackground : MonoBehaviour
         else if (nowWinState == 2)
         {
             string b = ReadJustPrefsStr(KEY_FIGHT_PET);
-            string[] q = b.Split('_');
             myUi.winState = 2;
         }
         // userStr[4] indexes levelAlreadyTalk. Above 10 the end is shown at once. Otherwise, and
