@@ -138,10 +138,10 @@ public partial class MainBackground : MonoBehaviour {
 		{
 			if(startCoverStage == 0)
 			{
-				// In the tutorial with userStr[6] equal to END_STAR_TYPE_DELETE_HEART, talk 26
+				// In the tutorial with userStr[6] equal to 11, talk 26
 				// opens over the cover and canNotUpTree_teach blocks dismissing the cover until it
 				// is cleared elsewhere.
-				if(isTeach && userStr[6] == END_STAR_TYPE_DELETE_HEART)
+				if(isTeach && userStr[6] == 11)
 				{
 					SetTeachCover (0) ;
 					canTouchType_teach = 8;
