@@ -466,7 +466,7 @@ public partial class MainBackground : MonoBehaviour {
 						{
 							if(monsterLists_2[i] != null)
 							{
-								Monster temp = (Monster)monsterLists_2[i] ;
+								Monster temp = monsterLists_2[i] ;
 								temp.Attack((int)tempShowAttack_2,2,0,null,1) ;
 							}
 						}
@@ -552,7 +552,7 @@ public partial class MainBackground : MonoBehaviour {
 						{
 							if(monsterLists_2[i] != null)
 							{
-								Monster temp = (Monster)monsterLists_2[i] ;
+								Monster temp = monsterLists_2[i] ;
 								temp.Attack((int)tempShowAttack_2,2,0,null,1) ;
 							}
 						}
