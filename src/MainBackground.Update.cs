@@ -599,7 +599,7 @@ public partial class MainBackground : MonoBehaviour {
 						skillFightState = 1 ;
 						if(skillMonster != null)
 						{
-							TrimEffectTran pro = CreateOneTrimEffect(skillMonster.transform.position.x,skillMonster.transform.position.y,269,0,null,false,TD_X_HAVE_COUNT,false) ;
+							TrimEffectTran pro = CreateOneTrimEffect(skillMonster.transform.position.x,skillMonster.transform.position.y,269,0,null,false,12f,false) ;
 							pro.transform.position = new Vector3(pro.transform.position.x,pro.transform.position.y,-20) ;
 							pro.SetChangeImgCd(0.0833f) ;
 							pro.setNoNeedStop(true) ;
@@ -620,7 +620,7 @@ public partial class MainBackground : MonoBehaviour {
 									temp = monsterLists[i] ;
 									if(temp != null)
 									{
-										TrimEffectTran pro = CreateOneTrimEffect(temp.transform.position.x,temp.transform.position.y,280,0,null,false,TD_X_HAVE_COUNT,false) ;
+										TrimEffectTran pro = CreateOneTrimEffect(temp.transform.position.x,temp.transform.position.y,280,0,null,false,12f,false) ;
 										pro.transform.position = new Vector3(pro.transform.position.x,pro.transform.position.y,-20) ;
 										pro.SetChangeImgCd(0.0833f) ;
 										pro.setNoNeedStop(true) ;
@@ -718,7 +718,7 @@ public partial class MainBackground : MonoBehaviour {
 									temp = monsterLists[i] ;
 									if(temp != null)
 									{
-										TrimEffectTran pro = CreateOneTrimEffect(temp.transform.position.x,temp.transform.position.y,310,0,null,false,TD_X_HAVE_COUNT,false) ;
+										TrimEffectTran pro = CreateOneTrimEffect(temp.transform.position.x,temp.transform.position.y,310,0,null,false,12f,false) ;
 										pro.transform.position = new Vector3(pro.transform.position.x,pro.transform.position.y,-20) ;
 										pro.SetChangeImgCd(0.0833f) ;
 										pro.setNoNeedStop(true) ;
