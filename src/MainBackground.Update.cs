@@ -638,7 +638,7 @@ public partial class MainBackground : MonoBehaviour {
 					{
 						if(skillMonster != null)
 						{
-							PlayAudio(END_STAR_TYPE_DELETE_HONG) ;
+							PlayAudio(14) ;
 						}
 						skillFightState = 1 ;
 					}
@@ -722,7 +722,7 @@ public partial class MainBackground : MonoBehaviour {
 										pro.transform.position = new Vector3(pro.transform.position.x,pro.transform.position.y,-20) ;
 										pro.SetChangeImgCd(0.0833f) ;
 										pro.setNoNeedStop(true) ;
-										PlayAudio(END_STAR_TYPE_DELETE_LV) ;
+										PlayAudio(13) ;
 									}
 								}
 							}
@@ -741,7 +741,7 @@ public partial class MainBackground : MonoBehaviour {
 							pro.transform.position = new Vector3(pro.transform.position.x,pro.transform.position.y,-20) ;
 							pro.SetChangeImgCd(0.0833f) ;
 							pro.setNoNeedStop(true) ;
-							PlayAudio(END_STAR_TYPE_DELETE_LAN) ;
+							PlayAudio(12) ;
 						}
 						skillFightState = 5 ;
 					}
