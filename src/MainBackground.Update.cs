@@ -894,22 +894,22 @@ public partial class MainBackground : MonoBehaviour {
 									int choose_index_temps_x = (int)((touchX - (tdStartPositionX - tdScaleX/2f))/tdScaleX) ;
 									int choose_index_temps_y = (int)((tdStartPositionY + tdScaleY/2f - touchY)/tdScaleY) ;
 									ClearBeDeleteNumber() ;
-									// canNotUse starts true and any tutorial gate clears it; the
+									// canUse starts true and any tutorial gate clears it; the
 									// tap acts only while it stays true.
-									bool canNotUse = true ;
+									bool canUse = true ;
 									if(isTeach)
 									{
 										if(canTouchType_teach != 0)
-											canNotUse = false ;
+											canUse = false ;
 										// canTouch_teach is indexed column by column, so with
 										// tdBoardHeight 8, cell (2,3) is entry 19; only cells
 										// marked 1 are tappable in the tutorial.
 										if(canTouch_teach[choose_index_temps_x*tdBoardHeight + choose_index_temps_y] != 1)
-											canNotUse = false ;
+											canUse = false ;
 										if(nextTeachTime_teach > Time.time)
-											canNotUse = false ;
+											canUse = false ;
 									}
-									if(canNotUse)
+									if(canUse)
 									{
 										// While a tool is selected, the tap goes to checkIsTool
 										// instead of a normal delete; either success starts the
@@ -967,7 +967,7 @@ public partial class MainBackground : MonoBehaviour {
 							UIMainShow tempShow = toolsButton[toolIndex] ;
 							if(isColliterOn(vTemp.x,vTemp.y,tempShow.transform.position.x,tempShow.transform.position.y,tempShow.transform.lossyScale.x))
 							{
-								bool canNotUse_teach = true ;
+								bool canUse_teach = true ;
 								if(isTeach)
 								{
 									// In the tutorial only the tool whose index plus 1 equals
@@ -975,11 +975,11 @@ public partial class MainBackground : MonoBehaviour {
 									// for 2 seconds and change the cover, and the others hold it
 									// for 0.3 s.
 									if(canTouchType_teach != 1 + toolIndex)
-										canNotUse_teach = false ;
+										canUse_teach = false ;
 									if(nextTeachTime_teach > Time.time)
-										canNotUse_teach = false ;
+										canUse_teach = false ;
 								}
-								if(canNotUse_teach)
+								if(canUse_teach)
 								{
 									UseTool(toolIndex) ;
 									if(isTeach)
@@ -1021,7 +1021,7 @@ public partial class MainBackground : MonoBehaviour {
 							{
 								if(isAABBIN(vTemp.x,vTemp.y,monsterLists[i].transform.position.x,monsterLists[i].transform.position.y,middleButtonScale/2f))
 								{
-									bool canNotUse_teach = true ;
+									bool canUse_teach = true ;
 									if(isTeach)
 									{
 										// Tutorial types 5, 6 and 7 allow only monsters 0, 1 and 2
@@ -1029,26 +1029,26 @@ public partial class MainBackground : MonoBehaviour {
 										if(canTouchType_teach == 5)
 										{
 											if(i != 0)
-												canNotUse_teach = false ;
+												canUse_teach = false ;
 										}
 										else if(canTouchType_teach == 6)
 										{
 											if(i != 1)
-												canNotUse_teach = false ;
+												canUse_teach = false ;
 										}
 										else if(canTouchType_teach == 7)
 										{
 											if(i != 2)
-												canNotUse_teach = false ;
+												canUse_teach = false ;
 										}
 										else
 										{
-											canNotUse_teach = false ;
+											canUse_teach = false ;
 										}
 										if(nextTeachTime_teach > Time.time)
-											canNotUse_teach = false ;
+											canUse_teach = false ;
 									}
-									if(canNotUse_teach)
+									if(canUse_teach)
 									{
 										// Only when DoSkills reports success does the skill stage
 										// start: the state resets to 0 at the current time, the
