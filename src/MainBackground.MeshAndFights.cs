@@ -285,9 +285,9 @@ public partial class MainBackground : MonoBehaviour
 									if(chanceIndex == 5 || chanceIndex == 6){
 										tdBoard[i,j].setUpFloorType(1);
 									}
-									TrimEffectTran tet = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
+									TrimEffectTran changeEffect = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
 		                             670,0,null,false,6f,true);
-									tet.SetChangeImgCd(0.133f);
+									changeEffect.SetChangeImgCd(0.133f);
 									PlayAudio(16);
 								}
 								else if(chanceIndex == 1)
@@ -301,9 +301,9 @@ public partial class MainBackground : MonoBehaviour
 										if(isHaveSkin > 0){
 											tdBoard[i,j].setUpFloorType(isHaveSkin);
 										}
-										TrimEffectTran tet = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
+										TrimEffectTran changeEffect = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
 			                             670,0,null,false,6f,true);
-										tet.SetChangeImgCd(0.133f);
+										changeEffect.SetChangeImgCd(0.133f);
 										PlayAudio(16);
 									}
 								}
@@ -316,9 +316,9 @@ public partial class MainBackground : MonoBehaviour
 									if(isHaveSkin > 0){
 										tdBoard[i,j].setUpFloorType(isHaveSkin);
 									}
-									TrimEffectTran tet = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
+									TrimEffectTran changeEffect = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
 		                             670,0,null,false,6f,true);
-									tet.SetChangeImgCd(0.133f);
+									changeEffect.SetChangeImgCd(0.133f);
 									PlayAudio(16);
 								}
 								totalOkNumber = -30;
@@ -343,9 +343,9 @@ public partial class MainBackground : MonoBehaviour
 								// Indices 2 to 4 only set the upper floor layer and leave the tile
 								// type unchanged.
 								tdBoard[i,j].setUpFloorType(otherCreateChangeKeyTo[chanceIndex]);
-								TrimEffectTran tet = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
+								TrimEffectTran changeEffect = CreateOneTrimEffect(tdBoard[i,j].transform.position.x + 0.1f,tdBoard[i,j].transform.position.y - 0.2f,
 		                             670,0,null,false,6f,true);
-								tet.SetChangeImgCd(0.133f);
+								changeEffect.SetChangeImgCd(0.133f);
 								totalOkNumber = -30;
 							}
 							totalOkNumber ++;
@@ -369,9 +369,9 @@ public partial class MainBackground : MonoBehaviour
 								// rather than a tile transform, because the chosen cell may hold
 								// no tile; judgeSetFog then applies the new fog value.
 								tdBoardFog[i,j] = 3;
-								TrimEffectTran tet = CreateOneTrimEffect(tdStartPositionX + i * tdScaleX + 0.1f,tdStartPositionY - j * tdScaleY - 0.2f,
+								TrimEffectTran changeEffect = CreateOneTrimEffect(tdStartPositionX + i * tdScaleX + 0.1f,tdStartPositionY - j * tdScaleY - 0.2f,
 		                             670,0,null,false,6f,true);
-								tet.SetChangeImgCd(0.133f);
+								changeEffect.SetChangeImgCd(0.133f);
 								judgeSetFog();
 								totalOkNumber = -30;
 							}
