@@ -507,7 +507,7 @@ public partial class MainBackground : MonoBehaviour
 			isAllDie = true;
 			return;
 		}
-		int aliveMonster = 0;
+		int willDieCount = 0;
 		
 		float movePreFix = 1.0f;
 		float effectPreFix = 0.9f;//特效停留系数
@@ -530,7 +530,7 @@ public partial class MainBackground : MonoBehaviour
 			                              Monster.ATTACKEFFECT[skillMonster_1.attackType * 2 + 1],6.7f);
 				oneEffect.transform.position = new Vector3(oneEffect.transform.position.x,oneEffect.transform.position.y,skillMonster_1.transform.position.z - 0.1f);
 				if(oneMonster.isWillDie((float)skillMonster_1.attackNumber,attackNumber[0])){
-					aliveMonster++;
+					willDieCount++;
 				}
 				oneEffect.setDelayShow(skillMonster_1.transform.position.x + 1,skillMonster_1.transform.position.y,barPreFix);
 				PlayAudio(9);
@@ -542,7 +542,7 @@ public partial class MainBackground : MonoBehaviour
 		}
 		// When no further enemy exists at that ordinal, isAllDie is set and the method returns
 		// early, which skips ClearBeDeleteNumber.
-		oneMonster = getOneMonster(aliveMonster);
+		oneMonster = getOneMonster(willDieCount);
 		if(oneMonster == null)
 		{
 			isAllDie = true;
@@ -565,7 +565,7 @@ public partial class MainBackground : MonoBehaviour
 			                              Monster.ATTACKEFFECT[skillMonster_2.attackType * 2 + 1],5f);
 				oneEffect.transform.position = new Vector3(oneEffect.transform.position.x,oneEffect.transform.position.y,skillMonster_2.transform.position.z - 0.1f);
 				if(oneMonster.isWillDie((float)skillMonster_2.attackNumber,attackNumber[1])){
-					aliveMonster++;
+					willDieCount++;
 				}
 				oneEffect.setDelayShow(skillMonster_2.transform.position.x + 1,skillMonster_2.transform.position.y,barPreFix);
 				PlayAudio(9);
@@ -575,7 +575,7 @@ public partial class MainBackground : MonoBehaviour
 				secondFight = true;
 			}
 		}
-		oneMonster = getOneMonster(aliveMonster);
+		oneMonster = getOneMonster(willDieCount);
 		if(oneMonster == null)
 		{
 			isAllDie = true;
@@ -598,7 +598,7 @@ public partial class MainBackground : MonoBehaviour
 			                              Monster.ATTACKEFFECT[skillMonster_3.attackType * 2 + 1],5f);
 				oneEffect.transform.position = new Vector3(oneEffect.transform.position.x,oneEffect.transform.position.y,skillMonster_3.transform.position.z - 0.1f);
 				if(oneMonster.isWillDie((float)skillMonster_3.attackNumber,attackNumber[2])){
-					aliveMonster++;
+					willDieCount++;
 				}
 				oneEffect.setDelayShow(skillMonster_3.transform.position.x + 1,skillMonster_3.transform.position.y,barPreFix);
 				PlayAudio(9);
@@ -608,7 +608,7 @@ public partial class MainBackground : MonoBehaviour
 				thirdFight = true;
 			}
 		}
-		oneMonster = getOneMonster(aliveMonster);
+		oneMonster = getOneMonster(willDieCount);
 		if(oneMonster == null)
 		{
 			isAllDie = true;
