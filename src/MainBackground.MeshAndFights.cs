@@ -671,8 +671,8 @@ public partial class MainBackground : MonoBehaviour
 	{
 		// Each call instantiates a new audio object at a fixed position with z 6.9 and returns its
 		// MyAuido component.
-		Vector3 oneMonV = new Vector3(0,0,6.9f);
-		GameObject onePreAudio = (GameObject)GameObject.Instantiate(audioPrefab,oneMonV,audioPrefab.transform.rotation);
+		Vector3 audioPosition = new Vector3(0,0,6.9f);
+		GameObject onePreAudio = (GameObject)GameObject.Instantiate(audioPrefab,audioPosition,audioPrefab.transform.rotation);
 		MyAuido audioItem = onePreAudio.GetComponent<MyAuido>();
 		audioItem.SetAudioType(type);
 		return audioItem;
