@@ -439,12 +439,12 @@ public partial class MainBackground : MonoBehaviour
 	{
 		if(userStr[1] < 10)
 		{
-			System.DateTime beginTime2 = new System.DateTime(1900,1,1);
-			System.DateTime newMonDay = System.DateTime.Now;
-			System.TimeSpan myTimeSpan = newMonDay - beginTime2;
-			double newMonSecond = myTimeSpan.TotalSeconds;
+			System.DateTime beginTime = new System.DateTime(1900,1,1);
+			System.DateTime nowTime = System.DateTime.Now;
+			System.TimeSpan myTimeSpan = nowTime - beginTime;
+			double nowSecond = myTimeSpan.TotalSeconds;
 			
-			double totalSecond = newMonSecond - lastGetPowerTime;
+			double totalSecond = nowSecond - lastGetPowerTime;
 			
 			double shiCha = totalSecond / 1200.0;
 
@@ -484,13 +484,13 @@ public partial class MainBackground : MonoBehaviour
 	{
 		if(index < 0)
 		{
-			System.DateTime beginTime2 = new System.DateTime(1900,1,1);
-			System.DateTime newMonDay = System.DateTime.Now;
-			System.TimeSpan myTimeSpan = newMonDay - beginTime2;
-			double newMonSecond = myTimeSpan.TotalSeconds;
+			System.DateTime beginTime = new System.DateTime(1900,1,1);
+			System.DateTime nowTime = System.DateTime.Now;
+			System.TimeSpan myTimeSpan = nowTime - beginTime;
+			double nowSecond = myTimeSpan.TotalSeconds;
 			
-			lastGetPowerTime = newMonSecond;
-			WriteJustPrefsStr(KEY_LAST_POWER,newMonSecond + "");
+			lastGetPowerTime = nowSecond;
+			WriteJustPrefsStr(KEY_LAST_POWER,nowSecond + "");
 		}else{
 			double todayGetPowerTime = double.Parse(ReadJustPrefsStr(KEY_LAST_POWER));
 	    	lastGetPowerTime = todayGetPowerTime + index * 1200;
