@@ -836,9 +836,7 @@ public partial class MainBackground : MonoBehaviour
 			return false;
 		}
 		int thisCheckType = tdBoard[xIndex,yIndex].type;
-		int testIndex = xIndex;
-		int testYIndex = yIndex;
-		if(doNotHaveTd[testIndex,testYIndex] != 0)
+		if(doNotHaveTd[xIndex,yIndex] != 0)
 		{
 			return false;
 		}
