@@ -519,33 +519,33 @@ public partial class MainBackground : MonoBehaviour{
 			
 		}
 		
-		// rya counts every tile on the board flagged isBeDelete, including tiles marked by chained
+		// deleteCount counts every tile on the board flagged isBeDelete, including tiles marked by chained
 		// line clears.
-		int rya = 0;
+		int deleteCount = 0;
 		for(int i = 0;i<tdBoardWidth;i++){
 			for(int j = 0;j<tdBoardHeight;j++){
 				if(doNotHaveTd[i,j] != 0){
 					continue;
 				}
 				if(tdBoard[i, j] != null && tdBoard[i,j].isBeDelete){
-					rya ++;
+					deleteCount ++;
 				}
 			}
 		}
 		
 		
-		if(rya>0){
+		if(deleteCount>0){
 			
 			if(tdBoard[xIndex,yIndex].type < 6){
 				
 				// The group size decides what the tapped tile turns into, but only when the tapped
 				// tile's type is below 6. A count of 7 or more gives type plus 314, 6 gives 163,
 				// and 5 gives 161. For example, 6 marked tiles set isChangeType to 163.
-				if(rya >= 7){
+				if(deleteCount >= 7){
 					tdBoard[xIndex,yIndex].isChangeType = tdBoard[xIndex,yIndex].type + 314;
-				}else if(rya >= 6){
+				}else if(deleteCount >= 6){
 					tdBoard[xIndex,yIndex].isChangeType = 163;
-				}else if(rya >= 5){
+				}else if(deleteCount >= 5){
 					tdBoard[xIndex,yIndex].isChangeType = 161;
 				}
 				
