@@ -319,8 +319,8 @@ public partial class MainBackground : MonoBehaviour{
 				TrimEffectTran trimEffectTran = CreateOneTrimEffect(tdBoard[xIndex,yIndex].transform.position.x+0.1f,tdBoard[xIndex,yIndex].transform.position.y-0.2f,670,0,null,false,
 				                                                    6f,true);
 				trimEffectTran.SetChangeImgCd(0.133f);
-				int haveCanStart = tdBoard[xIndex,yIndex].type;
-				tdBoard[xIndex,yIndex].setType(haveCanStart + 314);
+				int oldType = tdBoard[xIndex,yIndex].type;
+				tdBoard[xIndex,yIndex].setType(oldType + 314);
 				
 				
 				nowUserTool = 0;
