@@ -626,24 +626,24 @@ public partial class MainBackground : MonoBehaviour{
 	}
 	
 	/// <summary>
-	/// Builds a floating number from glyph sprites. totalChangeTo is the digit count plus one
-	/// leading slot. For 45, the loop leaves temp at 4 with totalChangeTo 3. Slot 2 shows 5, slot 1
+	/// Builds a floating number from glyph sprites. allLength is the digit count plus one
+	/// leading slot. For 45, the loop leaves temp at 4 with allLength 3. Slot 2 shows 5, slot 1
 	/// shows 4, and slot 0 uses parameters 2 and 3 in place of a digit. Each slot is totalWidth/3
 	/// wide, and slot 0 is leftmost.
 	/// </summary>
 	public void CreateAddStarNumber(float x,float y,float z,int number){
 		float totalWidth = 1f;
 		float totalHeight = 1.3f;
-		int totalChangeTo = 2;
+		int allLength = 2;
 		int temp = number;
 		while(temp>=10){
-			totalChangeTo ++;
+			allLength ++;
 			temp /=10;
 		}
 		temp = number;
 		
-		for(int i = totalChangeTo-1;i >= 0;i--){
-			WordMoney wordMoney = CreateWoldMoneyPre(x-( totalWidth/2 ) +( i+0.5f)*(totalWidth/totalChangeTo),y,z,totalWidth/totalChangeTo,totalHeight,
+		for(int i = allLength-1;i >= 0;i--){
+			WordMoney wordMoney = CreateWoldMoneyPre(x-( totalWidth/2 ) +( i+0.5f)*(totalWidth/allLength),y,z,totalWidth/allLength,totalHeight,
 			                                         i==0?2:7,i==0?3:temp%10);
 			
 			wordMoney.transform.parent = monsterBackground.transform;
