@@ -398,9 +398,9 @@ public partial class MainBackground : MonoBehaviour{
 				// tdFogShowLists is flat, column-major: with tdBoardHeight 8, cell (2, 3) is entry
 				// 2*8+3 = 19.
 				TdShow temp = (TdShow)tdFogShowLists[xIndex*tdBoardHeight+yIndex];
-				TrimEffectTran trimEffectTran1 = CreateOneTrimEffect(temp.transform.position.x, temp.transform.position.y,
+				TrimEffectTran fogEffect = CreateOneTrimEffect(temp.transform.position.x, temp.transform.position.y,
 				                                                     187, 0, null, false, 3f, true);
-				trimEffectTran1.SetChangeImgCd(0.133f);
+				fogEffect.SetChangeImgCd(0.133f);
 				
 				
 				nowUserTool = 0;
