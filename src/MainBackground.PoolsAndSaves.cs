@@ -55,12 +55,12 @@ public partial class MainBackground : MonoBehaviour {
 			bossBloodShow.justChangeType(10,0);
 		}
 		bossBloodShow.setSpectionUV (bloodShow, true);
-		bossBloodShow.transform.localScale = new Vector3 (7 * bloodShow, bossBloodShow.transform.localScale.y
+		bossBloodShow.transform.localScale = new Vector3 (bossBloodLength * bloodShow, bossBloodShow.transform.localScale.y
 		                                                  , bossBloodShow.transform.localScale.z);
 		// Shifting the centre left by half the lost width keeps the left edge fixed. Example:
 		// bloodShow 0.6 gives a width of 4.2 and a centre of bossBloodPositionX - 1.4, so the left
 		// edge stays at bossBloodPositionX - 3.5.
-		bossBloodShow.transform.position = new Vector3 (bossBloodPositionX - (1 - bloodShow) / 2 * 7
+		bossBloodShow.transform.position = new Vector3 (bossBloodPositionX - (1 - bloodShow) / 2 * bossBloodLength
 		                                                , bossBloodShow.transform.position.y, bossBloodShow.transform.position.z);
 	} 
 	
