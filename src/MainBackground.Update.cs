@@ -339,16 +339,16 @@ public partial class MainBackground : MonoBehaviour {
 				firstTouchX = this.vTemp.x ;
 				firstTouchY = this.vTemp.y ;
 			}
-			UIMainShow temp_setButton1 = null;
+			UIMainShow setButton = null;
 			for(int tempCount=0;tempCount<buttonLists_set.Count;tempCount++)
 			{
-				temp_setButton1 = (UIMainShow)buttonLists_set[tempCount];
+				setButton = (UIMainShow)buttonLists_set[tempCount];
 				// CheckTouch gets mode 2 on the release frame and 1 while held; with no press,
 				// each button's highlight is cleared.
 				if(isPushButton || oldTouchOk)
-					temp_setButton1.CheckTouch(this.vTemp.x,this.vTemp.y,isPushButton?2:1);
+					setButton.CheckTouch(this.vTemp.x,this.vTemp.y,isPushButton?2:1);
 				else
-					temp_setButton1.ClearShow() ;
+					setButton.ClearShow() ;
 			}
 			if(play_set.IsPush())
 			{
